@@ -1,15 +1,12 @@
 namespace Overdriven_Reloaded
 {
-    using JuliensLab.Threading;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Content;
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Input;
     using Nuclex.Input;
     using Nuclex.Input.Devices;
-    using OverdrivenStrings;
-    using Stardust.Overdriven;
-    using Stardust.Overdriven.Steam;
+    using Overdriven_Strings;
     using Steamworks;
 
     /// <summary>

@@ -1,6 +1,5 @@
 namespace Overdriven_Reloaded
 {
-    using JuliensLab.Threading;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Content;
     using Microsoft.Xna.Framework.Graphics;

@@ -6,7 +6,7 @@ using Microsoft.Xna.Framework.Input;
 
 namespace Overdriven_Reloaded
 {
-	public class Boss
+	public partial class Boss
 	{
 		public static float part1_recul = 0;
 	
@@ -27,7 +27,6 @@ namespace Overdriven_Reloaded
 		static float BossCountDown = 60;
 
 		static float RotationSpeed = 0.2f;
-		float fRotation;
 
 		static int TexturePartie1Width = 0;
 		static int TexturePartie2Width = 0;
@@ -49,33 +48,16 @@ namespace Overdriven_Reloaded
 		static int Senspart2And3 = 1;
 
 		public static int Phase = 1;
-		public int Type { get; set; }
 		public static int LastPhase = 0;
 
 		public static int Part1Life = 0;
 		public static int Part2Life = 0;
-
-		public bool IsActive = false;
 
 		static int iChosenPlayer = 1;
 		static int iType = 1;
 
 		public static int iCurrentFrame = 0;
 		static int iFrameCount = 1;
-
-		public bool IsExploding5 = false;
-		public bool IsExploding4 = false;
-		public bool IsExploding3 = false;
-		public bool IsExploding2 = false;
-
-		public float Xpart2 = 0;
-		public float YPart2 = 0;
-		public float Xpart3 = 0;
-		public float YPart3 = 0;
-		public float Xpart4 = 0;
-		public float YPart4 = 0;
-		public float Xpart5 = 0;
-		public float YPart5 = 0;
 
 		static int iCurrentFrame2 = 0;
 		static int iFrameCount2 = 1;
@@ -88,8 +70,6 @@ namespace Overdriven_Reloaded
 		static bool GoRight = false;
 		static bool GoLeft = false;
 
-		float AngleALaCon = 0;
-
 		static bool Part1IsFiring = false;
 		static bool Part2IsFiring = false;
 		static bool Part3IsFiring = false;
@@ -99,11 +79,6 @@ namespace Overdriven_Reloaded
 		static bool Part7IsFiring = false;
 
 		static int EnmeyTimerMultiplier = 128;
-		int BulletAngle = 0;
-
-		int randomShoot = 0;
-
-		Vector2 vecPlace;
 	
 		private static System.Random rndGen = new System.Random();
 

@@ -157,7 +157,7 @@ namespace Overdriven_Reloaded
 
         public void SetType(int i)
         {
-            this.iType = i;
+            iType = i;
         }
 
         /// <summary>
@@ -577,11 +577,11 @@ namespace Overdriven_Reloaded
                 {
                     // The bounce test compares for equality only. A sensAnimation other than 1 or
                     // -1 could step past 8 and never turn back.
-                    if (this.iCurrentFrame == 8) {
+                    if (iCurrentFrame == 8) {
                         this.sensAnimation = -1;
                     }
-                    this.iCurrentFrame += this.sensAnimation;
-                    if (this.iCurrentFrame == 0)
+                    iCurrentFrame += this.sensAnimation;
+                    if (iCurrentFrame == 0)
                     {
                         this.GoTongue = false;
                         this.sensAnimation = 1;
@@ -593,7 +593,7 @@ namespace Overdriven_Reloaded
             else {
                 // With no tongue out, frame 0 is forced every update, so the player collision
                 // boxes use the first collision texture.
-                this.iCurrentFrame = 0;
+                iCurrentFrame = 0;
             }
 
             if (this.inPlace)

@@ -139,10 +139,10 @@ namespace Overdriven_Reloaded
 
             miniboss.Reset();
 
-            // Eight calls give eight batches of stars, whatever GenerateStars produces per call.
+            // Eight calls give eight batches of stars, whatever ShineStars produces per call.
             for (int j = 0; j < 8; j++)
             {
-                GenerateStars();
+                ShineStars();
             }
         }
 

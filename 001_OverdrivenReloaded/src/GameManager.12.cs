@@ -7,21 +7,17 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
 using Steamworks;
 
-using NeoForce;
 #if !__MonoCS__
 
 
-using System.Windows.Forms;
 #endif
 using Nuclex.Input;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
-using PointClickErrorPrototype;
 
 namespace Overdriven_Reloaded
 {

@@ -404,7 +404,7 @@ namespace Overdriven_Reloaded {
 								(keystate.IsKeyDown(Keys.Space) || keystate.IsKeyDown(Keys.Enter) ||
 								keystate.IsKeyDown(Keys.X) || keystate.IsKeyDown(Keys.J) ||
 								mouseState.LeftButton == ButtonState.Pressed) || 
-								this.gamePadManager.ShotButton_IsPressed(player[i].gamepad)) {
+								player[i].gamepad != 0 && this.gamePadManager.ShotButton_IsPressed(player[i].gamepad)) {
 								if (fAllButtonsDelay > fBoardUpdateInterval) {
 									fAllButtonsDelay = 0.0f;
 									// A continue sets the countdown to 10 and lastContinueTime to
@@ -443,8 +443,8 @@ namespace Overdriven_Reloaded {
 							}
 							if(player[i].IsKeyboard &&
 								(keystate.IsKeyDown(Keys.Escape) || (keystate.IsKeyDown(Keys.Delete))) ||
-								(gamePadManager.BombButton_IsPressed(player[i].gamepad)) ||
-								(gamePadManager.BackButton_IsPressed(player[i].gamepad))) {
+								(player[i].gamepad != 0 && gamePadManager.BombButton_IsPressed(player[i].gamepad)) ||
+								(player[i].gamepad != 0 && gamePadManager.BackButton_IsPressed(player[i].gamepad))) {
 								if(fAllButtonsDelay > fBoardUpdateInterval) {
 									fAllButtonsDelay = 0.0f;
 									player[i].Reset(GameState.GameWidth * i / 5,

@@ -241,45 +241,45 @@ namespace Overdriven_Reloaded
 			this.gameUI = new GameUI(this.GameUI_Textures, this.spriteFontsUI);
 			
 			
-			this.refractionEffect = contentManager.Load <Effect>("FX\\xna_refraction");
-			this.boss_org_effect = contentManager.Load <Effect>("FX\\xna_boss_org_effect");
-			this.boss_inset_effect = contentManager.Load <Effect>("FX\\xna_boss_insectoidal_effect");
+			refractionEffect = contentManager.Load <Effect>("FX\\xna_refraction");
+			boss_org_effect = contentManager.Load <Effect>("FX\\xna_boss_org_effect");
+			boss_inset_effect = contentManager.Load <Effect>("FX\\xna_boss_insectoidal_effect");
 
 
-			this.TextureEffect[0] = contentManager.Load <Texture2D>("FX\\waterfall");
-			this.TextureEffect[1] = contentManager.Load <Texture2D>("FX\\WallNormalMap");
-			this.TextureEffect[2] = contentManager.Load <Texture2D>("FX\\TurtleNormal2");
-			this.TextureEffect[3] = contentManager.Load <Texture2D>("FX\\dot");
+			TextureEffect[0] = contentManager.Load <Texture2D>("FX\\waterfall");
+			TextureEffect[1] = contentManager.Load <Texture2D>("FX\\WallNormalMap");
+			TextureEffect[2] = contentManager.Load <Texture2D>("FX\\TurtleNormal2");
+			TextureEffect[3] = contentManager.Load <Texture2D>("FX\\dot");
 
-            this.TextureEffect[4] = contentManager.Load<Texture2D>("FX\\Blocksnormal");
-            this.TextureEffect[5] = contentManager.Load<Texture2D>("FX\\Normal1");
-            this.TextureEffect[6] = contentManager.Load<Texture2D>("FX\\MetalGround");
-            this.TextureEffect[7] = contentManager.Load<Texture2D>("Effects\\Water"); 
-            this.TextureEffect[8] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\SpectralSmoke");
-            this.TextureEffect[9] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\WhitePeaks");
+            TextureEffect[4] = contentManager.Load<Texture2D>("FX\\Blocksnormal");
+            TextureEffect[5] = contentManager.Load<Texture2D>("FX\\Normal1");
+            TextureEffect[6] = contentManager.Load<Texture2D>("FX\\MetalGround");
+            TextureEffect[7] = contentManager.Load<Texture2D>("Effects\\Water"); 
+            TextureEffect[8] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\SpectralSmoke");
+            TextureEffect[9] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\WhitePeaks");
 
-            this.TextureEffect[10] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\CloudA");
+            TextureEffect[10] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\CloudA");
 
-            this.TextureEffect[11] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\AlienSmoke");
-            this.TextureEffect[12] = contentManager.Load<Texture2D>("FX\\AlveolesNormal");
-            this.TextureEffect[13] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\SpectralSmokeRed");
-            this.TextureEffect[14] = contentManager.Load<Texture2D>("FX\\Normal2");
-            this.TextureEffect[15] = contentManager.Load<Texture2D>("FX\\Normal3");
-            this.TextureEffect[16] = contentManager.Load<Texture2D>("FX\\CrushedFlesh");
-            this.TextureEffect[17] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\Rocky"); 
-            this.TextureEffect[18] = contentManager.Load<Texture2D>("FX\\squares");
-            this.TextureEffect[19] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\VioletLand");
-            this.TextureEffect[20] = contentManager.Load<Texture2D>("FX\\normal_base");
+            TextureEffect[11] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\AlienSmoke");
+            TextureEffect[12] = contentManager.Load<Texture2D>("FX\\AlveolesNormal");
+            TextureEffect[13] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\SpectralSmokeRed");
+            TextureEffect[14] = contentManager.Load<Texture2D>("FX\\Normal2");
+            TextureEffect[15] = contentManager.Load<Texture2D>("FX\\Normal3");
+            TextureEffect[16] = contentManager.Load<Texture2D>("FX\\CrushedFlesh");
+            TextureEffect[17] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\Rocky"); 
+            TextureEffect[18] = contentManager.Load<Texture2D>("FX\\squares");
+            TextureEffect[19] = contentManager.Load<Texture2D>("Textures\\Backgrounds\\VioletLand");
+            TextureEffect[20] = contentManager.Load<Texture2D>("FX\\normal_base");
 
-            this.TextureEffect[21] = contentManager.Load<Texture2D>("FX\\Boss_org_normal");
-            this.TextureEffect[22] = contentManager.Load<Texture2D>("FX\\BigInsectYellow_normal");
+            TextureEffect[21] = contentManager.Load<Texture2D>("FX\\Boss_org_normal");
+            TextureEffect[22] = contentManager.Load<Texture2D>("FX\\BigInsectYellow_normal");
 
-            this.TextureEffect[23] = contentManager.Load<Texture2D>("Effects\\Shield_Big");
+            TextureEffect[23] = contentManager.Load<Texture2D>("Effects\\Shield_Big");
 
 			// Built only after all 24 TextureEffect slots are loaded, since both parallax managers
 			// receive that array.
-			this.parallaxEffects = new ParallaxEffects(this.TextureEffect);
-            this.movingParallaxEffects = new MovingParallaxEffects(this.TextureEffect);
+			this.parallaxEffects = new ParallaxEffects(TextureEffect);
+            this.movingParallaxEffects = new MovingParallaxEffects(TextureEffect);
 			
             this.backgrounds[0] = new Background(contentManager, "Textures\\Backgrounds\\Stars2");
             this.backgrounds[1] = new Background(contentManager, "Textures\\Backgrounds\\Stars");
@@ -457,7 +457,7 @@ namespace Overdriven_Reloaded
             
             for (int i = 0; i < 5; i++)
 			{
-				this.BigZoomingText[i] = new BigCenterZoomingText();
+				BigZoomingText[i] = new BigCenterZoomingText();
 				
                 
                 // Slot 0 is built like the others but gets colour 0. Slots 1 to 4 get a colour
@@ -933,16 +933,16 @@ namespace Overdriven_Reloaded
 
 			this.t2dBonus = contentManager.Load<Texture2D>("Textures\\Bonus\\Bonus"); 
 			this.t2dLevelBonus = contentManager.Load<Texture2D>("Textures\\Bonus\\LevelBonus"); 
-			this.t2dSecretCow = contentManager.Load<Texture2D>("Textures\\Bonus\\Cow");
+			t2dSecretCow = contentManager.Load<Texture2D>("Textures\\Bonus\\Cow");
 			// The texture must be loaded before SecretCow is built from it.
-			this.secretCow = new SecretCow(this.t2dSecretCow);
+			secretCow = new SecretCow(t2dSecretCow);
 			this.t2dGoutteImpact = contentManager.Load<Texture2D>("Textures\\Effects\\GoutteImpact");
 			this.t2dGoutteTombante = contentManager.Load<Texture2D>("Textures\\Effects\\GoutteTombante");
 			this.t2dFallingSnow = contentManager.Load<Texture2D>("Textures\\Effects\\FallingSnow");
 			this.t2dShiningStarsSpeed = contentManager.Load<Texture2D>("Textures\\Effects\\ShiningStar");
 			this.t2dShiningStarsSimple = contentManager.Load<Texture2D>("Textures\\Effects\\ReactorSmoke");
 
-			this.t2dFishes1 = contentManager.Load<Texture2D>("Textures\\Effects\\Fishes1");
+			t2dFishes1 = contentManager.Load<Texture2D>("Textures\\Effects\\Fishes1");
 
 			this.t2dExplosionBigCircle = contentManager.Load<Texture2D>("Textures\\Effects\\ExplosionBigCircle"); 
             // The same path was loaded earlier and passed to the players. ContentManager returns
@@ -1011,7 +1011,7 @@ namespace Overdriven_Reloaded
 			// Sized MaxFishes, not MaxElementsLooper.
 			for (int i = 0; i < MaxFishes; i++)
 			{
-				this.Fishes[i] = new BackgroundFishes(this.t2dFishes1);
+				this.Fishes[i] = new BackgroundFishes(t2dFishes1);
 			}
 
 			this.levelbonus = new LevelBonus(this.t2dLevelBonus);

@@ -806,11 +806,11 @@ namespace Overdriven_Reloaded
                     }
                     else if (gameMode.difficultyLevel == GameMode.HARD)
                     {
-                        NetworkServiceWrapper.getLeaderboardsEntries(NetworkServiceWrapper.OVERDRIVEN_RELOADED_NIGHTMARE, 1, 2, SCORE_TO_BEAT_TYPE);
+                        NetworkServiceWrapper.getLeaderboardsEntries(NetworkServiceWrapper.OVERDRIVEN_RELOADED_HARD, 1, 2, SCORE_TO_BEAT_TYPE);
                     }
                     else if (gameMode.difficultyLevel == GameMode.NIGHTMARE)
                     {
-                        NetworkServiceWrapper.getLeaderboardsEntries(NetworkServiceWrapper.OVERDRIVEN_RELOADED_HARD, 1, 2, SCORE_TO_BEAT_TYPE);
+                        NetworkServiceWrapper.getLeaderboardsEntries(NetworkServiceWrapper.OVERDRIVEN_RELOADED_NIGHTMARE, 1, 2, SCORE_TO_BEAT_TYPE);
                     }
                 }
                 else if (gameMode.current == GameMode.ARCADE)

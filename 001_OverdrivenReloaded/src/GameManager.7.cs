@@ -553,18 +553,18 @@ public void CheckBeamHitsBossMiniBossAndGPE(int p)
 					//reinit this counter
 					PowerUpSpawnCounter = 0;
 					//add a few stars to the background to make it more visible
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
 				}
 			}			
 			//the second part of the world boss which is the highest
@@ -583,18 +583,18 @@ public void CheckBeamHitsBossMiniBossAndGPE(int p)
 					//reinit this counter
 					PowerUpSpawnCounter = 0;
 					//add a few stars to the background to make it more visible
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
 				}
 			}
 		}
@@ -628,22 +628,22 @@ public void CheckBeamHitsBossMiniBossAndGPE(int p)
 					//reinit this counter
 					PowerUpSpawnCounter = 0;
 					//add a few stars to the background to make it more visible
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
-					GenerateStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
+					ShineStars();
 					// The end boss drops a second power-up at x 600 to 999 and y -200 on top of
 					// the random one.
 					GeneratePowerUps(rndGen.Next(600, 1000), -200);

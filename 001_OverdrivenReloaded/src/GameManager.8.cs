@@ -2,13 +2,10 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
-using Overdriven_Reloaded.Display;
 namespace Overdriven_Reloaded { 
 	public partial class GameManager
 	{
@@ -172,14 +169,14 @@ namespace Overdriven_Reloaded {
                                     if (PowerUpSpawnCounter > fPowerUpSpawnDelay && EnemyTimer > 0)
                                     {
                                         this.GeneratePowerUps(WorldBoss.Xpart1, WorldBoss.YPart1);
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
                                         PowerUpSpawnCounter = 0f;
                                     }
 
@@ -227,14 +224,14 @@ namespace Overdriven_Reloaded {
                                         if (PowerUpSpawnCounter > fPowerUpSpawnDelay && EnemyTimer > 0)
                                         {
                                             this.GeneratePowerUps(WorldBoss.Xpart2, WorldBoss.YPart2);
-                                            this.GenerateStars();
-                                            this.GenerateStars();
-                                            this.GenerateStars();
-                                            this.GenerateStars();
-                                            this.GenerateStars();
-                                            this.GenerateStars();
-                                            this.GenerateStars();
-                                            this.GenerateStars();
+                                            this.ShineStars();
+                                            this.ShineStars();
+                                            this.ShineStars();
+                                            this.ShineStars();
+                                            this.ShineStars();
+                                            this.ShineStars();
+                                            this.ShineStars();
+                                            this.ShineStars();
                                             PowerUpSpawnCounter = 0f;
                                         }
 
@@ -284,14 +281,14 @@ namespace Overdriven_Reloaded {
                                     if (PowerUpSpawnCounter > fPowerUpSpawnDelay && EnemyTimer > 0)
                                     {
                                         this.GeneratePowerUps(WorldBoss.Xpart1, WorldBoss.YPart1);
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
-                                        this.GenerateStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
+                                        this.ShineStars();
                                         PowerUpSpawnCounter = 0f;
                                     }
 

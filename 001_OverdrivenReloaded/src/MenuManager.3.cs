@@ -177,7 +177,7 @@ namespace Overdriven_Reloaded
 
             t2dMenuSlot2 = content.Load<Texture2D>("Textures\\UI\\MenuSlot2");
             t2dMenuSlot3 = content.Load<Texture2D>("Textures\\UI\\MenuSlot3");
-            t2dBRIDEREL = content.Load<Texture2D>("Textures\\UI\\BriderelGamestudio");
+            t2dTOMA = content.Load<Texture2D>("Textures\\UI\\BriderelGamestudio");
 
             //Challenges
             t2dIconEmpty = content.Load<Texture2D>("Textures\\UI\\IconEmpty");

@@ -6,7 +6,7 @@ using Overdriven_Strings;
 
 namespace Overdriven_Reloaded
 {
-    public class MenuManager
+    public partial class MenuManager
     {
         public void DrawMenus(Game game, GraphicsDeviceManager graphics, SpriteBatch spriteBatch,
                               GameTime gameTime, GameState gameState, SavesAndAchievements savesAndAchievements,

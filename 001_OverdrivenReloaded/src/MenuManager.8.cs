@@ -4,7 +4,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -12,9 +11,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Input.Touch;
 
-using Nuclex.UserInterface.Visuals;
-using Nuclex.UserInterface.Visuals.Flat;
-using Nuclex.UserInterface;
 using Nuclex.Input;
 
 using Overdriven_Strings;
@@ -24,7 +20,7 @@ namespace Overdriven_Reloaded
     /// <summary>
     /// Shared menu layout and state, read and written through static fields.
     /// </summary>
-    public class MenuManager
+    public partial class MenuManager
     {
         public static float fGameUpdateInterval = 0.0125f;
         public static Color StringColor01 = Color.DarkBlue;

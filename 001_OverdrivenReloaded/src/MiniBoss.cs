@@ -3,10 +3,8 @@ using System.Media;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
-using Nuclex.UserInterface;
 using Microsoft.Xna.Framework.Input;
 
 /// <summary>

@@ -314,7 +314,7 @@ namespace Overdriven_Reloaded
             postScore_Score = score;
             postScore_GameMode = gameMode;
             // This score thread is stored in score_Thread, so a later getLeaderboardsEntries call
-            // can abort it mid-upload.
+            // waits for it to finish first.
             score_Thread = new Thread(new ThreadStart(postScore));
             score_Thread.Start();
 
@@ -427,13 +427,13 @@ namespace Overdriven_Reloaded
 
         public static void getLeaderboardsEntries(string s_leaderboardName, int start, int end)
         {
-            // A running post or fetch is aborted so that only one worker uses the shared statics
-            // at a time. Aborting a post can drop the score upload.
+            // A running post or fetch is waited for so that only one worker uses the shared
+            // statics at a time.
             if (score_Thread != null)
             {
                 if (score_Thread.IsAlive)
                 {
-                    score_Thread.Abort();
+                    score_Thread.Join();
                     IsThreadIsRunning = false;
                 }
             }
@@ -457,7 +457,7 @@ namespace Overdriven_Reloaded
             {
                 if (score_Thread.IsAlive)
                 {
-                    score_Thread.Abort();
+                    score_Thread.Join();
                     IsThreadIsRunning = false;
                 }
             }

@@ -12,6 +12,17 @@ namespace Overdriven_Reloaded
 {
     public class Player
     {
+        /// <summary>
+        /// The ship types, compared with Type.
+        /// </summary>
+        public static class PlayerType
+        {
+            public const int Type1 = 1;
+            public const int Type2 = 2;
+            public const int Type3 = 3;
+            public const int Type4 = 4;
+        }
+
         private static Random rndGen = new Random();
 
         // position

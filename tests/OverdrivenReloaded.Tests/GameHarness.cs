@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Overdriven_Reloaded;
+using Steamworks;
+using Xunit;
+
+namespace OverdrivenReloaded.Tests
+{
+    /// <summary>
+    /// One game for the whole test run, started as Program starts it, after the test signs the
+    /// Steam stand-in in. Keys are pressed the way SDL reports them to MonoGame.
+    /// </summary>
+    public sealed class GameHarness : IDisposable
+    {
+        public static readonly string DataFolder = Path.Combine(Path.GetTempPath(), "overdriven-tests-" + Environment.ProcessId);
+        static readonly FieldInfo keysField = typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static);
+        // The platform's run loop runs the graphics work that the loading thread queues for the
+        // main thread after each tick; RunOneFrame alone does not.
+        static readonly MethodInfo runQueued = typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading").GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static);
+
+        public Overdriven Game { get; private set; }
+
+        public GameHarness()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataFolder);
+            Directory.CreateDirectory(DataFolder);
+            SteamClientStandIn.SignIn("Tester");
+            Game = new Overdriven();
+            RunUntil(() => Loaded, 3000);
+        }
+
+        public bool Loaded
+        {
+            get { return (bool)typeof(Overdriven).GetField("IsLoaded", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game); }
+        }
+
+        public GameManager GM { get { return Game.gameManager; } }
+
+        public MenuManager Menu
+        {
+            get { return (MenuManager)typeof(Overdriven).GetField("menuManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game); }
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                Game.RunOneFrame();
+                runQueued.Invoke(null, null);
+            }
+        }
+
+        public void RunUntil(Func<bool> condition, int maxFrames)
+        {
+            for (int i = 0; i < maxFrames && !condition(); i++)
+            {
+                Frames(1);
+            }
+            Assert.True(condition(), "condition not reached, state " + GameState.State);
+        }
+
+        public void Hold(params Keys[] keys)
+        {
+            keysField.SetValue(null, new List<Keys>(keys));
+        }
+
+        /// <summary>
+        /// Releases every key long enough for the menus' repeat delay to pass, then holds the keys
+        /// for a few frames and releases them.
+        /// </summary>
+        public void Press(params Keys[] keys)
+        {
+            Hold();
+            Frames(20);
+            Hold(keys);
+            Frames(4);
+            Hold();
+            Frames(2);
+        }
+
+        public void Dispose()
+        {
+            Hold();
+        }
+    }
+
+    [CollectionDefinition("game")]
+    public class GameCollection : ICollectionFixture<GameHarness>
+    {
+    }
+}
