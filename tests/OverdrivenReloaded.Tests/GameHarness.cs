@@ -26,11 +26,15 @@ namespace OverdrivenReloaded.Tests
 
         public GameHarness()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataFolder);
-            Directory.CreateDirectory(DataFolder);
             SteamClientStandIn.SignIn("Tester");
             Game = new Overdriven();
             RunUntil(() => Loaded, 3000);
+        }
+
+        static GameHarness()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataFolder);
+            Directory.CreateDirectory(DataFolder);
         }
 
         public bool Loaded
