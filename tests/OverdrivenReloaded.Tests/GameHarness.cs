@@ -28,6 +28,9 @@ namespace OverdrivenReloaded.Tests
         {
             SteamClientStandIn.SignIn("Tester");
             Game = new Overdriven();
+            // One update per frame whatever the machine's load, so a key held for a few frames is
+            // held for the same game time on every run.
+            Game.MaxElapsedTime = Game.TargetElapsedTime;
             RunUntil(() => Loaded, 3000);
         }
 
