@@ -452,7 +452,7 @@ namespace Overdriven_Reloaded
                             swriter.WriteLine(gameState.Width);
                             swriter.WriteLine(gameState.Height);
                             swriter.WriteLine(gameManager.InterlacesLevel);
-                            swriter.WriteLine(vSync);
+                            swriter.WriteLine(gameState.VSync);
 
                             swriter.WriteLine(gameManager.gamePadManager.PS_Button_Layout);
 
