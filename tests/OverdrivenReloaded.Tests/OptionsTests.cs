@@ -46,9 +46,6 @@ namespace OverdrivenReloaded.Tests
 
         void ToMainMenu()
         {
-            // One update per frame, whatever the frame took in real time, so a key held for a few
-            // frames moves a menu once.
-            h.Game.MaxElapsedTime = h.Game.TargetElapsedTime;
             h.RunUntil(() => GameState.State != GameState.STATE_SPLASH_SCREEN_LOGO, 600);
             if (GameState.State == GameState.STATE_MAIN_TITLE)
             {
