@@ -14,7 +14,7 @@ namespace Overdriven_Reloaded
     /// </summary>
     public static class WorldScript_Default
     {
-        private const int LINE_WAVES_EVERY = 512;
+        private const int LINE_WAVES_EVERY = 768;
         private const int LINE_PHASE_EVERY = 8192;
         private const int MAX_LINE_PHASE = 8;
 
@@ -22,7 +22,7 @@ namespace Overdriven_Reloaded
         {
             new int[] { 0, 0, ENMY1R, 0, 0, ENMY1L, 0, 0, ENMY1R, 0, 0, ENMY1L, 0, 0 },
             new int[] { 0, ENMY5R, 0, 0, ENMY5L, 0, 0, 0, 0, ENMY5R, 0, 0, ENMY5L, 0 },
-            new int[] { ENMY7R, 0, 0, ENMY3R, 0, 0, ENMY9R, ENMY9L, 0, 0, ENMY3L, 0, 0, ENMY7L },
+            new int[] { 0, 0, 0, ENMY3R, 0, 0, ENMY9R, ENMY9L, 0, 0, ENMY3L, 0, 0, 0 },
             new int[] { 0, 0, ENMY11R, 0, ENMY12R, 0, 0, 0, 0, ENMY12L, 0, ENMY11L, 0, 0 },
         };
 
@@ -60,7 +60,7 @@ namespace Overdriven_Reloaded
             }
             else if (gm.gameMode.current == GameMode.COLOR_REFLEX)
             {
-                // Map 1 to 56 across the four packs; later maps have more rows.
+                // Map 1 to 56 across the four packs; the maps run 3, 4, 5 and 6 rows in turn.
                 int map = gm.CorrespondingWorld[gm.CurrentWorld] - 10;
                 int rows = 3 + (map - 1) % 4;
 
