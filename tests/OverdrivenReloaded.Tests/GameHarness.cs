@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
@@ -20,7 +21,10 @@ namespace OverdrivenReloaded.Tests
         static readonly FieldInfo keysField = typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static);
         // The platform's run loop runs the graphics work that the loading thread queues for the
         // main thread after each tick; RunOneFrame alone does not.
+        static readonly FieldInfo accumulatedTime = typeof(Game).GetField("_accumulatedElapsedTime", BindingFlags.NonPublic | BindingFlags.Instance);
         static readonly MethodInfo runQueued = typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading").GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static);
+
+        int frame;
 
         public Overdriven Game { get; private set; }
 
@@ -31,6 +35,7 @@ namespace OverdrivenReloaded.Tests
             // One update per frame whatever the machine's load, so a key held for a few frames is
             // held for the same game time on every run.
             Game.MaxElapsedTime = Game.TargetElapsedTime;
+            Game.InactiveSleepTime = TimeSpan.Zero;
             RunUntil(() => Loaded, 3000);
         }
 
@@ -56,6 +61,14 @@ namespace OverdrivenReloaded.Tests
         {
             for (int i = 0; i < count; i++)
             {
+                // A frame's worth of game time is already due, so the tick runs its one update at
+                // once instead of sleeping until the next sixtieth of a second.
+                accumulatedTime.SetValue(Game, Game.TargetElapsedTime);
+                // Drawing costs more than the rest of a frame under Xvfb: one frame in four is drawn.
+                if (frame++ % 4 != 0)
+                {
+                    Game.SuppressDraw();
+                }
                 Game.RunOneFrame();
                 runQueued.Invoke(null, null);
             }
@@ -63,7 +76,10 @@ namespace OverdrivenReloaded.Tests
 
         public void RunUntil(Func<bool> condition, int maxFrames)
         {
-            for (int i = 0; i < maxFrames && !condition(); i++)
+            // Frames run faster than real time; what other threads do (the leaderboard worker,
+            // the loading thread) still gets at least maxFrames sixtieths of a second.
+            Stopwatch clock = Stopwatch.StartNew();
+            for (int i = 0; (i < maxFrames || clock.Elapsed.TotalSeconds < maxFrames / 60.0) && !condition(); i++)
             {
                 Frames(1);
             }
