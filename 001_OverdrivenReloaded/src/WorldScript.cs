@@ -805,6 +805,54 @@ namespace Overdriven_Reloaded
 		}
 
 		/// <summary>
+		/// EnemyTimer grows by one step before each script call and a step can jump over a timer,
+		/// so a timer is due on the call whose step passes it; each timer is passed once.
+		/// </summary>
+		public static bool Passed(int lastEnemyTimer, int EnemyTimer, int timer)
+		{
+			return lastEnemyTimer < timer && timer <= EnemyTimer;
+		}
+
+		/// <summary>
+		/// Generates the 14 slot codes of row that start at index first.
+		/// </summary>
+		public static void GenerateLine(GameManager gm, int[] row, int first)
+		{
+			gm.GenerateWorldLine(row[first], row[first + 1], row[first + 2], row[first + 3], row[first + 4],
+			                     row[first + 5], row[first + 6], row[first + 7], row[first + 8], row[first + 9],
+			                     row[first + 10], row[first + 11], row[first + 12], row[first + 13]);
+		}
+
+		/// <summary>
+		/// Each row of lines is a timer and the 14 slot codes generated when this step passes it.
+		/// </summary>
+		public static void RunLines(GameManager gm, int lastEnemyTimer, int EnemyTimer, int[][] lines)
+		{
+			for (int i = 0; i < lines.Length; i++)
+			{
+				if (Passed(lastEnemyTimer, EnemyTimer, lines[i][0]))
+					GenerateLine(gm, lines[i], 1);
+			}
+		}
+
+		/// <summary>
+		/// Each run is a first timer, an end timer and a spacing; its waves take the rows of waves
+		/// in turn.
+		/// </summary>
+		public static void RunWaves(GameManager gm, int lastEnemyTimer, int EnemyTimer, int[,] runs, int[][] waves)
+		{
+			for (int i = 0; i < runs.GetLength(0); i++)
+			{
+				if (EnemyTimer >= runs[i, 0] && EnemyTimer < runs[i, 1])
+				{
+					int wave = (EnemyTimer - runs[i, 0]) / runs[i, 2];
+					if (Passed(lastEnemyTimer, EnemyTimer, runs[i, 0] + wave * runs[i, 2]))
+						GenerateLine(gm, waves[wave % waves.Length], 0);
+				}
+			}
+		}
+
+		/// <summary>
 		/// This scales i by 100000. For example, 3 gives 300000, which is above every code defined
 		/// here (the largest is 20069) for any i of 1 or more. Zero gives 0. Values of i above
 		/// 21474 overflow int.

@@ -50,7 +50,7 @@ namespace Overdriven_Reloaded
                 {
                     int wave = EnemyTimer / LINE_WAVES_EVERY;
                     if (Passed(lastEnemyTimer, EnemyTimer, wave * LINE_WAVES_EVERY))
-                        GenerateLine(gm, LineWaves[wave % LineWaves.Length]);
+                        GenerateLine(gm, LineWaves[wave % LineWaves.Length], 0);
                 }
                 if (EnemyTimer >= LINE_PHASE_EVERY && gm.LinePhase < MAX_LINE_PHASE
                     && Passed(lastEnemyTimer, EnemyTimer, EnemyTimer - EnemyTimer % LINE_PHASE_EVERY))
@@ -101,18 +101,7 @@ namespace Overdriven_Reloaded
                         codes[group * 5 + piece] = PuzzlePieces[colour];
                 }
             }
-            GenerateLine(gm, codes);
-        }
-
-        private static bool Passed(int lastEnemyTimer, int EnemyTimer, int timer)
-        {
-            return lastEnemyTimer < timer && timer <= EnemyTimer;
-        }
-
-        private static void GenerateLine(GameManager gm, int[] row)
-        {
-            gm.GenerateWorldLine(row[0], row[1], row[2], row[3], row[4], row[5], row[6],
-                                 row[7], row[8], row[9], row[10], row[11], row[12], row[13]);
+            GenerateLine(gm, codes, 0);
         }
     }
 }
