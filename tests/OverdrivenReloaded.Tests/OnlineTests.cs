@@ -130,7 +130,9 @@ namespace OverdrivenReloaded.Tests
                 Assert.Equal(GameState.STATE_IN_GAME, GameState.State);
                 h.RunUntil(() => GameManager.SCORE_TO_BEAT == "Buddy  :  2000000000", 600);
 
-                // Pause, last item: quit to the main menu.
+                // Pause, last item: quit to the main menu. The pause key waits for half a second of
+                // play since the start.
+                h.Frames(30);
                 Tap(Keys.Escape);
                 Assert.Equal(GameState.STATE_PAUSE, GameState.State);
                 Tap(Keys.Up);
