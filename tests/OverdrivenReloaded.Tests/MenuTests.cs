@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
+using Nuclex.Input.Devices;
 using Overdriven_Reloaded;
 using Overdriven_Strings;
 using Steamworks;
@@ -158,6 +159,47 @@ namespace OverdrivenReloaded.Tests
         }
 
         [Fact]
+        public void ShipChoiceWithTwoPlayersStartsBoth()
+        {
+            GamePadManager pads = h.GM.gamePadManager;
+            IGamePad slot2 = pads.gamePad[2];
+            bool slot2Xbox = pads.IsXbox360Controller[2];
+            HeldPad pad = new HeldPad();
+            try
+            {
+                // Arcade refreshes the controllers with no pad attached: slot 1 keeps the keyboard.
+                ToScreen(GameState.STATE_MAIN_MENU);
+                h.Press(Keys.Down);
+                h.Press(Keys.Enter);
+                Assert.Equal(GameState.STATE_SHIP_CHOICE, GameState.State);
+                Assert.Equal(1, h.GM.KeyboardPlayer);
+                // Then a pad is plugged into slot 2, as attachPad binds one on ports 1 to 4.
+                pads.gamePad[2] = pad;
+                pads.IsXbox360Controller[2] = true;
+
+                h.Press(Keys.Enter);
+                PressA(pad);
+                Assert.True(h.GM.player[1].IsActive && h.GM.player[2].IsActive);
+                Assert.Equal(2, h.GM.player[2].gamepad);
+                h.Press(Keys.Enter);
+                Assert.False(h.GM.player[2].IsReady);
+                PressA(pad);
+                Assert.True(h.GM.player[1].IsReady && h.GM.player[2].IsReady);
+                h.Press(Keys.Enter);
+                Assert.Equal(GameState.STATE_IN_GAME, GameState.State);
+                h.Frames(30);
+                Assert.Equal(GameState.STATE_IN_GAME, GameState.State);
+                Assert.True(h.GM.player[1].IsActive && h.GM.player[2].IsActive);
+                Assert.False(h.GM.player[3].IsActive || h.GM.player[4].IsActive);
+            }
+            finally
+            {
+                pads.gamePad[2] = slot2;
+                pads.IsXbox360Controller[2] = slot2Xbox;
+            }
+        }
+
+        [Fact]
         public void PauseResumesAndQuitPostsTheScoreAndSavesSettings()
         {
             string settings = Path.Combine(GameHarness.DataFolder, "Overdriven_Reloaded", "Overdriven_Reloaded_Settings.txt");
@@ -246,6 +288,45 @@ namespace OverdrivenReloaded.Tests
             GameState.State = state;
             h.Menu.Choice = 1;
             h.Frames(20);
+        }
+
+        /// <summary>
+        /// Like h.Press, for the A button of a pad: released long enough for the menus' repeat
+        /// delay, held for a few frames, released.
+        /// </summary>
+        void PressA(HeldPad pad)
+        {
+            h.Frames(20);
+            pad.State = new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, Buttons.A);
+            h.Frames(4);
+            pad.State = GamePadState.Default;
+            h.Frames(2);
+        }
+
+        /// <summary>
+        /// An attached pad that reads the state the test gives it. The stand-in's own pads take
+        /// MonoGame's state again on every input update, so a state set on them lasts no frame.
+        /// </summary>
+        sealed class HeldPad : IGamePad
+        {
+            public GamePadState State = GamePadState.Default;
+
+            public event GamePadButtonDelegate ButtonPressed { add { } remove { } }
+
+            public GamePadState GetState()
+            {
+                return State;
+            }
+
+            public ExtendedGamePadState GetExtendedState()
+            {
+                return (ExtendedGamePadState)Activator.CreateInstance(typeof(ExtendedGamePadState), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { State }, null);
+            }
+
+            public bool IsAttached
+            {
+                get { return true; }
+            }
         }
 
         /// <summary>Story, stage 1, one keyboard player, through the menus.</summary>
