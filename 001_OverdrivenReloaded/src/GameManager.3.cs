@@ -170,7 +170,7 @@ namespace Overdriven_Reloaded
             {
                 setManiacContinues();
             }
-            else
+            else if (gameMode.current != GameMode.ARCADE)
             {
                 Continues = 3;
             }
