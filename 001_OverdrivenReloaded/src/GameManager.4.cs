@@ -283,10 +283,11 @@ namespace Overdriven_Reloaded
             MoveOccludersAndEnemiesX((- GameManager.camera_X), 1);
 
             // DeactivateAll runs before the player loop. Player 0 is turned off and revived
-            // explicitly here.
+            // explicitly here, and The Line's red line, which DeactivateAll resets, switched on.
             DeactivateAll();
             player[0].IsActive = false;
             player[0].IsDead = false;
+            theline.IsActive = (gameMode.current == GameMode.THE_LINE);
 
             for (int i = 0; i < 5; i++)
             {
