@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Overdriven_Reloaded;
@@ -84,6 +85,31 @@ namespace OverdrivenReloaded.Tests
                 Frames(1);
             }
             Assert.True(condition(), "condition not reached, state " + GameState.State);
+        }
+
+        /// <summary>
+        /// Runs frames and returns the exceptions thrown under the given method (by default
+        /// Overdriven.Draw, whose catch would otherwise drop them and the frame).
+        /// </summary>
+        public List<string> Errors(int frames, string under = "Overdriven.Draw")
+        {
+            List<string> errors = new List<string>();
+            EventHandler<FirstChanceExceptionEventArgs> record = (s, e) =>
+            {
+                string stack = new StackTrace().ToString();
+                if (stack.Contains(under))
+                    errors.Add(e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + stack);
+            };
+            AppDomain.CurrentDomain.FirstChanceException += record;
+            try
+            {
+                Frames(frames);
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.FirstChanceException -= record;
+            }
+            return errors;
         }
 
         public void Hold(params Keys[] keys)

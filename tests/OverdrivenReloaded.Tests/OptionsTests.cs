@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Overdriven_Reloaded;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace OverdrivenReloaded.Tests
 {
@@ -23,12 +20,10 @@ namespace OverdrivenReloaded.Tests
     public class OptionsTests
     {
         readonly GameHarness h;
-        readonly ITestOutputHelper o;
 
-        public OptionsTests(GameHarness h, ITestOutputHelper o)
+        public OptionsTests(GameHarness h)
         {
             this.h = h;
-            this.o = o;
         }
 
         object Field(string name)
@@ -56,32 +51,6 @@ namespace OverdrivenReloaded.Tests
             h.Frames(2);
         }
 
-        /// <summary>
-        /// Runs frames and returns the exceptions thrown under the given method (by default
-        /// Overdriven.Draw, whose catch would otherwise drop them and the frame).
-        /// </summary>
-        List<string> Errors(int frames, string under = "Overdriven.Draw")
-        {
-            List<string> errors = new List<string>();
-            EventHandler<FirstChanceExceptionEventArgs> record = (s, e) =>
-            {
-                string stack = new StackTrace().ToString();
-                if (stack.Contains(under))
-                    errors.Add(e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + stack);
-            };
-            AppDomain.CurrentDomain.FirstChanceException += record;
-            try
-            {
-                h.Frames(frames);
-            }
-            finally
-            {
-                AppDomain.CurrentDomain.FirstChanceException -= record;
-            }
-            foreach (string e in errors)
-                o.WriteLine(e);
-            return errors;
-        }
 
         /// <summary>
         /// Lets frames pass without drawing them; drawing the full frame under software GL is what
@@ -105,7 +74,7 @@ namespace OverdrivenReloaded.Tests
             h.Hold();
             Idle(16);
             h.Hold(key);
-            Assert.Empty(Errors(2, "Overdriven_Reloaded"));
+            Assert.Empty(h.Errors(2, "Overdriven_Reloaded"));
             h.Hold();
             Idle(1);
         }
@@ -342,7 +311,7 @@ namespace OverdrivenReloaded.Tests
                 bool shaken = false;
                 for (int i = 0; i < 4; i++)
                 {
-                    Assert.Empty(Errors(1));
+                    Assert.Empty(h.Errors(1));
                     // The game image (not the menu one) moves with the shake.
                     Rectangle game = (Rectangle)Field("finalScreenSquareTarget_GAME");
                     Rectangle menu = (Rectangle)Field("finalScreenSquareTarget_MENU");
@@ -360,7 +329,7 @@ namespace OverdrivenReloaded.Tests
                     g.PreferredBackBufferWidth = 1000;
                     g.PreferredBackBufferHeight = 1000;
                     g.ApplyChanges();
-                    Assert.Empty(Errors(2));
+                    Assert.Empty(h.Errors(2));
                     Assert.Equal(new Rectangle(0, 219, 1000, 562), (Rectangle)Field("finalScreenSquareTarget_MENU"));
                 }
             }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using Microsoft.Xna.Framework.Input;
 using Overdriven_Reloaded;
 using Xunit;
@@ -68,32 +67,6 @@ namespace OverdrivenReloaded.Tests
             Idle(2);
         }
 
-        /// <summary>
-        /// Runs frames (the harness draws one in four) and returns the exceptions thrown under
-        /// Overdriven.Draw, whose catch would otherwise drop them and the frame.
-        /// </summary>
-        List<string> DrawErrors(int frames)
-        {
-            List<string> errors = new List<string>();
-            EventHandler<FirstChanceExceptionEventArgs> record = (s, e) =>
-            {
-                string stack = new StackTrace().ToString();
-                if (stack.Contains("Overdriven.Draw"))
-                    errors.Add(e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + stack);
-            };
-            AppDomain.CurrentDomain.FirstChanceException += record;
-            try
-            {
-                h.Frames(frames);
-            }
-            finally
-            {
-                AppDomain.CurrentDomain.FirstChanceException -= record;
-            }
-            foreach (string e in errors)
-                o.WriteLine(e);
-            return errors;
-        }
 
         /// <summary>
         /// From the main menu into the Minigames menu (fourth item), then confirms the given item.
@@ -148,7 +121,7 @@ namespace OverdrivenReloaded.Tests
                 StartFromShipChoice();
                 Assert.Equal(GameMode.CHALLENGES, gm.gameMode.current);
                 Assert.Equal(1, gm.CurrentWorld);
-                Assert.Empty(DrawErrors(4));
+                Assert.Empty(h.Errors(4));
                 Assert.InRange(gm.SecondToShow, 350f, 359.99f);
                 gm.SecondToShow = 0.01f;
                 h.RunUntil(() => GameState.State == GameState.STATE_GAME_OVER, 5);
@@ -160,7 +133,7 @@ namespace OverdrivenReloaded.Tests
                 Assert.Equal(GameMode.THE_LINE, gm.gameMode.current);
                 Assert.Equal(99, gm.CurrentWorld);
                 Assert.True(gm.theline.IsActive, "red line off");
-                Assert.Empty(DrawErrors(4));
+                Assert.Empty(h.Errors(4));
                 Idle(900, () => GameState.State != GameState.STATE_IN_GAME);
                 Assert.Equal(GameState.STATE_GAME_OVER, GameState.State);
                 Assert.True(gm.EnemyInRedZone);
@@ -180,7 +153,7 @@ namespace OverdrivenReloaded.Tests
                     Assert.Equal(11 + 14 * (pack - 1), gm.CurrentWorld);
                     if (pack == 1)
                     {
-                        Assert.Empty(DrawErrors(4));
+                        Assert.Empty(h.Errors(4));
                         saves.PuzzleMap[2] = false;
                         Idle(1500, () => GameState.State != GameState.STATE_IN_GAME);
                         Assert.Equal(GameState.STATE_STAGE_CLEAR, GameState.State);
@@ -191,14 +164,14 @@ namespace OverdrivenReloaded.Tests
                 // Boss Rush: refused without END_OF_THE_UNIVERSE; with it, world 1's boss at once.
                 Minigame(7);
                 Assert.Equal(GameState.STATE_MINIGAMES_MENU, GameState.State);
-                Assert.Empty(DrawErrors(4));
+                Assert.Empty(h.Errors(4));
                 saves.Achievements[OverdrivenSuccess.END_OF_THE_UNIVERSE] = true;
                 Tap(Keys.Enter);
                 StartFromShipChoice();
                 Assert.Equal(GameMode.BOSS_RUSH, gm.gameMode.current);
                 Assert.Equal(1, gm.CurrentWorld);
                 h.RunUntil(() => gm.WorldBoss.IsActive, 5);
-                Assert.Empty(DrawErrors(4));
+                Assert.Empty(h.Errors(4));
             }
             finally
             {
