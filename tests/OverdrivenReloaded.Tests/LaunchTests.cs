@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace OverdrivenReloaded.Tests
@@ -11,7 +12,7 @@ namespace OverdrivenReloaded.Tests
     public class LaunchTests
     {
         [Fact]
-        public void WithoutSteamTheGameSaysStartFromSteamAndExits()
+        public async Task WithoutSteamTheGameSaysStartFromSteamAndExits()
         {
             string folder = Path.GetDirectoryName(typeof(Overdriven_Reloaded.Overdriven).Assembly.Location);
             var start = new ProcessStartInfo("dotnet", "Overdriven_Reloaded.dll")
@@ -23,10 +24,15 @@ namespace OverdrivenReloaded.Tests
             start.Environment["XDG_DATA_HOME"] = GameHarness.DataFolder;
             using (Process game = Process.Start(start))
             {
-                string output = game.StandardOutput.ReadToEndAsync().Result;
-                Assert.True(game.WaitForExit(60000), "the game did not exit");
+                Task<string> output = game.StandardOutput.ReadToEndAsync();
+                bool exited = game.WaitForExit(60000);
+                if (!exited)
+                {
+                    game.Kill();
+                }
+                Assert.True(exited, "the game did not exit");
                 Assert.Equal(0, game.ExitCode);
-                Assert.Contains("SteamAPI.Init() failed!", output);
+                Assert.Contains("SteamAPI.Init() failed!", await output);
             }
         }
     }
