@@ -147,6 +147,38 @@ namespace OverdrivenReloaded.Tests
         }
 
         [Fact]
+        public void StoryScoreToBeatComesFromTheBoardOfItsDifficulty()
+        {
+            SteamClientStandIn.SetEntry(NetworkServiceWrapper.OVERDRIVEN_RELOADED_HARD, "HardPal", 2140000000, true);
+            SteamClientStandIn.SetEntry(NetworkServiceWrapper.OVERDRIVEN_RELOADED_NIGHTMARE, "NightPal", 2140000000, true);
+            int oldType = GameManager.SCORE_TO_BEAT_TYPE;
+            int oldMode = h.GM.gameMode.current;
+            int oldDifficulty = h.GM.gameMode.difficultyLevel;
+            try
+            {
+                GameManager.SCORE_TO_BEAT_TYPE = ScoreToBeat.FRIENDS;
+                h.GM.gameMode.current = GameMode.STORY;
+                foreach (var expected in new[] { Tuple.Create(GameMode.HARD, "HardPal"), Tuple.Create(GameMode.NIGHTMARE, "NightPal") })
+                {
+                    WaitForNetworkThread();
+                    h.GM.gameMode.difficultyLevel = expected.Item1;
+                    h.GM.reInitScoreToBeat();
+                    h.RunUntil(() => GameManager.SCORE_TO_BEAT == expected.Item2 + "  :  2140000000", 600);
+                }
+                WaitForNetworkThread();
+            }
+            finally
+            {
+                GameManager.SCORE_TO_BEAT_TYPE = oldType;
+                h.GM.gameMode.current = oldMode;
+                h.GM.gameMode.difficultyLevel = oldDifficulty;
+                // Down to the bottom of their boards, under what other tests read.
+                SteamClientStandIn.SetEntry(NetworkServiceWrapper.OVERDRIVEN_RELOADED_HARD, "HardPal", 1, true);
+                SteamClientStandIn.SetEntry(NetworkServiceWrapper.OVERDRIVEN_RELOADED_NIGHTMARE, "NightPal", 1, true);
+            }
+        }
+
+        [Fact]
         public void PostedScoreComesBackRankedAndALowerOneDoesNotReplaceIt()
         {
             string board = NetworkServiceWrapper.OVERDRIVEN_RELOADED_NIGHTMARE;
