@@ -110,27 +110,11 @@ namespace Overdriven_Reloaded
 
             float desiredAngle = (float)Math.Atan2(y, x);
 
-            float difference = WrapAngle(desiredAngle - currentAngle);
+            float difference = MathHelper.WrapAngle(desiredAngle - currentAngle);
 
             difference = MathHelper.Clamp(difference, -turnSpeed, turnSpeed);
 
-            return WrapAngle(currentAngle + difference);
-        }
-
-        /// <summary>
-        /// Brings an angle into -Pi..Pi by adding or subtracting whole turns.
-        /// </summary>
-        private static float WrapAngle(float radians)
-        {
-            while (radians < -MathHelper.Pi)
-            {
-                radians += MathHelper.TwoPi;
-            }
-            while (radians > MathHelper.Pi)
-            {
-                radians -= MathHelper.TwoPi;
-            }
-            return radians;
+            return MathHelper.WrapAngle(currentAngle + difference);
         }
 
         /// <summary>
