@@ -836,6 +836,18 @@ namespace Overdriven_Reloaded
 		}
 
 		/// <summary>
+		/// A run of waves starts at the timer first and comes back every spacing before the timer
+		/// end. Returns the number of the wave that this step passes, or -1 if it passes none.
+		/// </summary>
+		public static int DueWave(int lastEnemyTimer, int EnemyTimer, int first, int end, int spacing)
+		{
+			if (EnemyTimer < first || EnemyTimer >= end)
+				return -1;
+			int wave = (EnemyTimer - first) / spacing;
+			return Passed(lastEnemyTimer, EnemyTimer, first + wave * spacing) ? wave : -1;
+		}
+
+		/// <summary>
 		/// Each run is a first timer, an end timer and a spacing; its waves take the rows of waves
 		/// in turn.
 		/// </summary>
@@ -843,12 +855,9 @@ namespace Overdriven_Reloaded
 		{
 			for (int i = 0; i < runs.GetLength(0); i++)
 			{
-				if (EnemyTimer >= runs[i, 0] && EnemyTimer < runs[i, 1])
-				{
-					int wave = (EnemyTimer - runs[i, 0]) / runs[i, 2];
-					if (Passed(lastEnemyTimer, EnemyTimer, runs[i, 0] + wave * runs[i, 2]))
-						GenerateLine(gm, waves[wave % waves.Length], 0);
-				}
+				int wave = DueWave(lastEnemyTimer, EnemyTimer, runs[i, 0], runs[i, 1], runs[i, 2]);
+				if (wave >= 0)
+					GenerateLine(gm, waves[wave % waves.Length], 0);
 			}
 		}
 
