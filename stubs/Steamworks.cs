@@ -395,7 +395,8 @@ namespace Steamworks
             lock (SteamClientStandIn.s_lock)
             {
                 SteamClientStandIn.RequireInitialised();
-                List<SteamClientStandIn.Entry> rows = new List<SteamClientStandIn.Entry>();
+                // The 1-based global rank of each row.
+                List<int> rows = new List<int>();
                 SteamClientStandIn.Board board = SteamClientStandIn.FindBoard(hSteamLeaderboard.m_SteamLeaderboard);
                 if (board != null)
                 {
@@ -427,24 +428,25 @@ namespace Steamworks
                         }
                     }
                     for (int rank = first; rank <= last; rank++)
-                        rows.Add(ranked[rank - 1]);
+                        rows.Add(rank);
 
                     if (eLeaderboardDataRequest == ELeaderboardDataRequest.k_ELeaderboardDataRequestFriends)
                     {
-                        foreach (SteamClientStandIn.Entry entry in ranked)
+                        for (int i = 0; i < ranked.Count; i++)
                         {
-                            if (entry.User == SteamClientStandIn.s_me || entry.User.IsFriend)
-                                rows.Add(entry);
+                            if (ranked[i].User == SteamClientStandIn.s_me || ranked[i].User.IsFriend)
+                                rows.Add(i + 1);
                         }
                     }
                 }
 
                 SteamClientStandIn.Download download = new SteamClientStandIn.Download();
-                foreach (SteamClientStandIn.Entry row in rows)
+                foreach (int rank in rows)
                 {
+                    SteamClientStandIn.Entry row = board.Entries[rank - 1];
                     LeaderboardEntry_t entry = new LeaderboardEntry_t();
                     entry.m_steamIDUser.m_SteamID = row.User.Id;
-                    entry.m_nGlobalRank = board.RankOf(row.User);
+                    entry.m_nGlobalRank = rank;
                     entry.m_nScore = row.Score;
                     entry.m_cDetails = row.Details.Length;
                     download.Entries.Add(entry);

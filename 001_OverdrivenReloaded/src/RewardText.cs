@@ -83,8 +83,9 @@ namespace Overdriven_Reloaded
                 currentColor.A = (byte)Alphapercent;
                 textPlace.X = X + cameraX;
                 textPlace.Y = Y;
-                origin.X = (int)sf.MeasureString(Str).X / 2;
-                origin.Y = (int)sf.MeasureString(Str).Y / 2;
+                Vector2 size = sf.MeasureString(Str);
+                origin.X = (int)size.X / 2;
+                origin.Y = (int)size.Y / 2;
                 spriteBatch.DrawString(sf, Str, textPlace, currentColor, 0f, origin, 1f, SpriteEffects.None, 0f);
             }
         }

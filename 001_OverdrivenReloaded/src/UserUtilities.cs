@@ -59,14 +59,12 @@ namespace Overdriven_Reloaded
         }
 
         /// <summary>
-        /// The test is strict: rectangles that only share an edge do not intersect.
+        /// The test is strict, as Rectangle.Intersects: rectangles that only share an edge do not
+        /// intersect.
         /// </summary>
         public static bool Intersects(Rectangle a, Rectangle b)
         {
-            return (a.Right > b.Left &&
-                   a.Left < b.Right &&
-                   a.Bottom > b.Top &&
-                   a.Top < b.Bottom);
+            return a.Intersects(b);
         }
 
         /// <summary>
