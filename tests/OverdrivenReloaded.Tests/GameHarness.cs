@@ -112,6 +112,34 @@ namespace OverdrivenReloaded.Tests
             return errors;
         }
 
+        /// <summary>
+        /// Runs frames without drawing any (drawing under Xvfb is what is slow), until the
+        /// condition holds if one is given.
+        /// </summary>
+        public void Idle(int frames, Func<bool> until = null)
+        {
+            for (int i = 0; i < frames && (until == null || !until()); i++)
+            {
+                Game.SuppressDraw();
+                Frames(1);
+            }
+        }
+
+        /// <summary>
+        /// Past the splash screen (and the title, with Enter) to the main menu on its first item.
+        /// </summary>
+        public void ToMainMenu()
+        {
+            RunUntil(() => GameState.State != GameState.STATE_SPLASH_SCREEN_LOGO, 600);
+            if (GameState.State == GameState.STATE_MAIN_TITLE)
+            {
+                Press(Keys.Enter);
+            }
+            GameState.State = GameState.STATE_MAIN_MENU;
+            Menu.Choice = 1;
+            Frames(2);
+        }
+
         public void Hold(params Keys[] keys)
         {
             keysField.SetValue(null, new List<Keys>(keys));

@@ -39,32 +39,6 @@ namespace OverdrivenReloaded.Tests
         GameState TheGameState { get { return (GameState)Field("gameState"); } }
         SoundManager TheSoundManager { get { return (SoundManager)Field("soundManager"); } }
 
-        void ToMainMenu()
-        {
-            h.RunUntil(() => GameState.State != GameState.STATE_SPLASH_SCREEN_LOGO, 600);
-            if (GameState.State == GameState.STATE_MAIN_TITLE)
-            {
-                h.Press(Keys.Enter);
-            }
-            GameState.State = GameState.STATE_MAIN_MENU;
-            h.Menu.Choice = 1;
-            h.Frames(2);
-        }
-
-
-        /// <summary>
-        /// Lets frames pass without drawing them; drawing the full frame under software GL is what
-        /// makes key presses slow.
-        /// </summary>
-        void Idle(int frames)
-        {
-            for (int i = 0; i < frames; i++)
-            {
-                h.Game.SuppressDraw();
-                h.Frames(1);
-            }
-        }
-
         /// <summary>
         /// Like GameHarness.Press, with only the frames the key is held drawn, and checked for
         /// exceptions thrown under the game's code (menu actions) or the draw path.
@@ -72,11 +46,11 @@ namespace OverdrivenReloaded.Tests
         void Tap(Keys key)
         {
             h.Hold();
-            Idle(16);
+            h.Idle(16);
             h.Hold(key);
             Assert.Empty(h.Errors(2, "Overdriven_Reloaded"));
             h.Hold();
-            Idle(1);
+            h.Idle(1);
         }
 
         /// <summary>
@@ -111,7 +85,7 @@ namespace OverdrivenReloaded.Tests
         [Fact]
         public void SoundtrackChoicePlaysThatTrack()
         {
-            ToMainMenu();
+            h.ToMainMenu();
             Choose(6);
             Assert.Equal(GameState.STATE_SOUNDTRACKS_MENU, GameState.State);
             TheSoundManager.StopMusic();
@@ -125,7 +99,7 @@ namespace OverdrivenReloaded.Tests
         [Fact]
         public void OptionsHelpCreditsAndDisplayScreensOpenAndDraw()
         {
-            ToMainMenu();
+            h.ToMainMenu();
             Choose(7);
             Assert.Equal(GameState.STATE_OPTIONS, GameState.State);
             Choose(1);
@@ -154,7 +128,7 @@ namespace OverdrivenReloaded.Tests
         [Fact]
         public void OptionsChangesAreSavedOnLeavingAndReadBackAtStart()
         {
-            ToMainMenu();
+            h.ToMainMenu();
             GameManager gm = h.GM;
             string before = Settings();
             string file = Path.Combine(GameHarness.DataFolder, "Overdriven_Reloaded", SavesAndAchievements.fileName_settings);
@@ -261,7 +235,7 @@ namespace OverdrivenReloaded.Tests
         [Fact]
         public void LanguageCycleSwitchesStringsAndFonts()
         {
-            ToMainMenu();
+            h.ToMainMenu();
             Choose(7);
             for (int i = 1; i < 4; i++)
             {
@@ -291,7 +265,7 @@ namespace OverdrivenReloaded.Tests
         [Fact]
         public void GameFrameDrawsEffectsAndLetterboxFollowsTheScreen()
         {
-            ToMainMenu();
+            h.ToMainMenu();
             GameManager gm = h.GM;
             GraphicsDeviceManager g = Overdriven.graphics;
             Choose(2);

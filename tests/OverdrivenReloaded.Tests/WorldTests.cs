@@ -24,34 +24,9 @@ namespace OverdrivenReloaded.Tests
             this.o = o;
         }
 
-        void ToMainMenu()
-        {
-            h.RunUntil(() => GameState.State != GameState.STATE_SPLASH_SCREEN_LOGO, 600);
-            if (GameState.State == GameState.STATE_MAIN_TITLE)
-            {
-                h.Press(Keys.Enter);
-            }
-            h.GM.DeactivateAll();
-            GameState.State = GameState.STATE_MAIN_MENU;
-            h.Menu.Choice = 1;
-            h.Frames(2);
-        }
-
         SavesAndAchievements Saves
         {
             get { return (SavesAndAchievements)typeof(Overdriven).GetField("savesAndAchievements", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(h.Game); }
-        }
-
-        /// <summary>
-        /// Runs frames without drawing any (drawing under Xvfb is what is slow).
-        /// </summary>
-        void Idle(int frames, Func<bool> until = null)
-        {
-            for (int i = 0; i < frames && (until == null || !until()); i++)
-            {
-                h.Game.SuppressDraw();
-                h.Frames(1);
-            }
         }
 
         /// <summary>
@@ -60,20 +35,20 @@ namespace OverdrivenReloaded.Tests
         void Tap(Keys key)
         {
             h.Hold();
-            Idle(20);
+            h.Idle(20);
             h.Hold(key);
-            Idle(4);
+            h.Idle(4);
             h.Hold();
-            Idle(2);
+            h.Idle(2);
         }
-
 
         /// <summary>
         /// From the main menu into the Minigames menu (fourth item), then confirms the given item.
         /// </summary>
         void Minigame(int item)
         {
-            ToMainMenu();
+            h.GM.DeactivateAll();
+            h.ToMainMenu();
             for (int i = 1; i < 4; i++)
             {
                 Tap(Keys.Down);
@@ -134,7 +109,7 @@ namespace OverdrivenReloaded.Tests
                 Assert.Equal(99, gm.CurrentWorld);
                 Assert.True(gm.theline.IsActive, "red line off");
                 Assert.Empty(h.Errors(4));
-                Idle(900, () => GameState.State != GameState.STATE_IN_GAME);
+                h.Idle(900, () => GameState.State != GameState.STATE_IN_GAME);
                 Assert.Equal(GameState.STATE_GAME_OVER, GameState.State);
                 Assert.True(gm.EnemyInRedZone);
                 Assert.InRange(gm.theline.lineRect.Y, 0, GameState.GameHeight - 64);
@@ -155,7 +130,7 @@ namespace OverdrivenReloaded.Tests
                     {
                         Assert.Empty(h.Errors(4));
                         saves.PuzzleMap[2] = false;
-                        Idle(1500, () => GameState.State != GameState.STATE_IN_GAME);
+                        h.Idle(1500, () => GameState.State != GameState.STATE_IN_GAME);
                         Assert.Equal(GameState.STATE_STAGE_CLEAR, GameState.State);
                         Assert.True(saves.PuzzleMap[2]);
                     }
@@ -178,7 +153,8 @@ namespace OverdrivenReloaded.Tests
                 saves.Achievements[OverdrivenSuccess.END_OF_THE_UNIVERSE] = endOfTheUniverse;
                 saves.StageIsUnlocked[2] = stage2;
                 saves.PuzzleMap[2] = map2;
-                ToMainMenu();
+                h.GM.DeactivateAll();
+                h.ToMainMenu();
             }
         }
 
@@ -191,7 +167,8 @@ namespace OverdrivenReloaded.Tests
         [Fact]
         public void EachStoryWorldSpawnsEnemiesThenItsBossByTheBossRushTimer()
         {
-            ToMainMenu();
+            h.GM.DeactivateAll();
+            h.ToMainMenu();
             GameManager gm = h.GM;
             int[] bossRushTimers = { 42750 + 256, 42750 + 1280, 38400 + 2176, 30976 + 2304, 30590 + 2560, 19452 + 2306, 41086 + 2560 };
             bool dialogsOff = gm.DialogsOff;
@@ -227,7 +204,8 @@ namespace OverdrivenReloaded.Tests
             finally
             {
                 gm.DialogsOff = dialogsOff;
-                ToMainMenu();
+                h.GM.DeactivateAll();
+                h.ToMainMenu();
             }
         }
     }
