@@ -67,7 +67,7 @@ namespace Overdriven_Reloaded
         public BackgroundFishes( Texture2D texture)
         {
             this.Texture1 = texture;
-            this.origin.X = (float)(this.Texture1.Width / 2);
+            this.origin.X = (float)(this.Texture1.Width / this.iFrameCount / 2);
             this.origin.Y = (float)(this.Texture1.Height / 2);
         }
 
