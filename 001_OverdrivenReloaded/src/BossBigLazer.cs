@@ -148,12 +148,13 @@ namespace Overdriven_Reloaded
 		{
 			get
 			{
-				// The box is centred on X/Y with the unscaled 20x40 size. It ignores iScale, so it
-				// is smaller than the drawn sprite whenever the scale is above 1.
-				bBox.X = (int)X - Width / 2;
-				bBox.Y = (int)Y - Height / 2;
-				bBox.Width = Width;
-				bBox.Height = Height;
+				// The box is centred on X/Y with the 20x40 size multiplied by iScale (at least 1),
+				// matching the drawn core sprite.
+				int boxScale = Math.Max(1, iScale);
+				bBox.X = (int)X - (Width * boxScale) / 2;
+				bBox.Y = (int)Y - (Height * boxScale) / 2;
+				bBox.Width = Width * boxScale;
+				bBox.Height = Height * boxScale;
 
 				return bBox;
 			}
