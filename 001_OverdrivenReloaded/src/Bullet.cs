@@ -47,8 +47,8 @@ namespace Overdriven_Reloaded
         
         private Color playerColor = Color.White;
         /// <summary>
-        /// Set only here, so a homing shot gets 30 frames of life in total across all reuse, and
-        /// once the count passes zero the check against zero in Update never fires again.
+        /// Restored to 30 by Reset, so each homing shot gets 30 frames of life, and the check in
+        /// Update also catches a count that is already below zero.
         /// </summary>
         private int HeadHunterLifeTime = 30;
         public int Side = 1;
@@ -161,6 +161,7 @@ namespace Overdriven_Reloaded
             iDirection = 0;
             CapsuleBullets = false;
             IsWaveBullet = false;
+            HeadHunterLifeTime = 30;
         }
 
         /// <summary>
@@ -688,7 +689,7 @@ namespace Overdriven_Reloaded
                         Reset();
                     }
 
-                    if (HeadHunterLifeTime == 0)
+                    if (HeadHunterLifeTime <= 0)
                     {
                         Reset();
                     }
@@ -749,14 +750,14 @@ namespace Overdriven_Reloaded
         private Vector2 originLight = new Vector2(0, 0);
         private Vector2 origin = new Vector2(0, 0);
         /// <summary>
-        /// Same as Draw at 1.4 times the bullet scale and full glow size. vectorPlace.Y is not set
-        /// here, so the Y from the last Draw is used.
+        /// Same as Draw at 1.4 times the bullet scale and full glow size.
         /// </summary>
         public void DrawBigger(SpriteBatch spriteBatch, Texture2D textureLight,float cameraX)
         {
             if (bActive && !SideScroll)
             {
                 vectorPlace.X = X + cameraX;
+                vectorPlace.Y = Y;
 
                 sourceRectLight.Width = textureLight.Width;
                 sourceRectLight.Height = textureLight.Height;
