@@ -39,7 +39,7 @@ namespace Overdriven_Reloaded
         {
             get
             {
-                return new Rectangle((int)X - t2dCapsule.Width / 2 / iFrameCount, (int)Y - t2dCapsule.Height / 2 / iFrameCount, t2dCapsule.Width, t2dCapsule.Height);
+                return new Rectangle((int)X - t2dCapsule.Width / 2 / iFrameCount, (int)Y - t2dCapsule.Height / 2 / iLineCount, t2dCapsule.Width / iFrameCount, t2dCapsule.Height / iLineCount);
             }
         }
 
