@@ -595,15 +595,15 @@ namespace Overdriven_Reloaded
             AlphaMover = 20;
             AlphaMoverSens = 1;
 
-            // The horizontal drift is picked from bands. To the right, the band uses iDestX + X.
-            // To the left, it uses iDestX - X. For example, X 50 and DestX 120 give a sum of 170,
+            // The horizontal drift is picked from bands. Both sides use the gap iDestX - X.
+            // For example, X 50 and DestX 220 give a gap of 170,
             // so xSpeed is 1. X 400 and DestX 250 give a gap of -150, so xSpeed is -1. Values
             // exactly on 100 or 200 fall to the else branch.
             if (iDestX - X > 0)
             {
-                if (iDestX + X > 100f && iDestX + X < 200f)
+                if (iDestX - X > 100f && iDestX - X < 200f)
                     xSpeed = 1f;
-                else if (iDestX + X > 200f)
+                else if (iDestX - X > 200f)
                     xSpeed = 2f;
                 else
                     xSpeed = 0f;
@@ -678,7 +678,7 @@ namespace Overdriven_Reloaded
             BulletTrajectoire = Trajectoire;
 
             // fRotation is in degrees and sets the sprite facing per axis. Any value outside 1–4
-            // keeps the previous fRotation.
+            // gets 0.
             if (BulletTrajectoire == 1)
             {
                 fRotation = 0;
@@ -695,12 +695,16 @@ namespace Overdriven_Reloaded
             {
                 fRotation = 90;
             }
+            else
+            {
+                fRotation = 0;
+            }
 
 
-            // TurnToFace starts from the spotlightAngle left by the last use of this instance. The
-            // facing offset is then added on top of the result.
-            this.spotlightAngle = UserUtilities.TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, 1f);
-            this.spotlightAngle += fRotation;
+            // TurnToFace may turn a half turn, so the shot faces its target whatever angle the last
+            // use of this instance left. The facing offset is then added on top of the result.
+            this.spotlightAngle = UserUtilities.TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, MathHelper.Pi);
+            this.spotlightAngle += MathHelper.ToRadians(fRotation);
 
 
             cTint = Color.Green;
@@ -743,12 +747,16 @@ namespace Overdriven_Reloaded
             {
                 fRotation = 90;
             }
+            else
+            {
+                fRotation = 0;
+            }
 
 
             // Same aiming as FireGreen. IsViolet and the purple tint are what make the shot
             // violet.
-            this.spotlightAngle = UserUtilities.TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, 1f);
-            this.spotlightAngle += fRotation;
+            this.spotlightAngle = UserUtilities.TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, MathHelper.Pi);
+            this.spotlightAngle += MathHelper.ToRadians(fRotation);
 
 
             cTint = Color.Purple;
