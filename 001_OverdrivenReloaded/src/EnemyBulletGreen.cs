@@ -32,13 +32,12 @@ namespace Overdriven_Reloaded
         public static int Height;
 
         /// <summary>
-        /// Used as a radian step by TurnToFace, so one call can turn the angle by at most 1 radian
-        /// toward the target.
+        /// Used as a radian step by TurnToFace; a half turn lets one call turn the angle all the way
+        /// to the target.
         /// </summary>
-        private const float SpotlightTurnSpeed = 1f;
+        private const float SpotlightTurnSpeed = MathHelper.Pi;
         /// <summary>
-        /// Read as radians by Update and Draw, though it starts at 90 and has degrees added to it
-        /// in the aiming Fire overloads.
+        /// Read as radians by Update and Draw, though it starts at 90.
         /// </summary>
         public float spotlightAngle = 90.0f;
         bool bActive;
@@ -199,8 +198,8 @@ namespace Overdriven_Reloaded
         }
 
         /// <summary>
-        /// Trajectoire 1 to 4 sets a fixed sprite rotation in degrees; other values keep the
-        /// previous fRotation, which is then added to the aim angle.
+        /// Trajectoire 1 to 4 sets a fixed sprite rotation in degrees, which is then added to the aim
+        /// angle; other values add none.
         /// </summary>
         public void Fire(float x, float y, float DestX, float DestY, float Scale, int Trajectoire, bool Focus)
         {
@@ -214,6 +213,7 @@ namespace Overdriven_Reloaded
             IsViolet = false;
             iScale = Scale;
             BulletTrajectoire = Trajectoire;
+            fRotation = 0;
             if (BulletTrajectoire == 1)
             {
                 fRotation = 0;
@@ -230,10 +230,9 @@ namespace Overdriven_Reloaded
             {
                 fRotation = 90;
             }
-            // Turns from the last stored angle, not from zero, so a bullet that is reused can end
-            // up aimed differently than a new one.
+            // Turns from the last stored angle, as far as the target.
             spotlightAngle = TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, SpotlightTurnSpeed);
-            spotlightAngle = spotlightAngle + fRotation;
+            spotlightAngle = spotlightAngle + MathHelper.ToRadians(fRotation);
             Tint = Color.Green;
         }
 
@@ -249,6 +248,7 @@ namespace Overdriven_Reloaded
             IsViolet = true;
             iScale = Scale;
             BulletTrajectoire = Trajectoire;
+            fRotation = 0;
             if (BulletTrajectoire == 1)
             {
                 fRotation = 0;
@@ -266,7 +266,7 @@ namespace Overdriven_Reloaded
                 fRotation = 90;
             }
             spotlightAngle = TurnToFace(new Vector2(X, Y), new Vector2(DestX, DestY), spotlightAngle, SpotlightTurnSpeed);
-            spotlightAngle = spotlightAngle + fRotation;
+            spotlightAngle = spotlightAngle + MathHelper.ToRadians(fRotation);
             Tint = Color.Purple;
         }
                
