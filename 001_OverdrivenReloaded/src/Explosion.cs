@@ -75,8 +75,8 @@ namespace Overdriven_Reloaded
             Colored = false;
             cColor = Color.White;
             fRotation = rndGen.Next(1, 360);
-            // Next(3, 5) returns 3 or 4, giving a scale of about 1.33 or exactly 1; Draw uses a
-            // fixed scale, so this value is not applied.
+            // Next(3, 5) returns 3 or 4, giving a scale of about 1.33 or exactly 1; Draw multiplies
+            // its base scale by this value.
             fScale = 4f / rndGen.Next(3, 5);
             IsLittle = false;
 
@@ -105,7 +105,7 @@ namespace Overdriven_Reloaded
         }
 
         /// <summary>
-        /// Keeps the previous ChosenType and rotation, so the texture depends on whichever
+        /// Keeps the previous ChosenType, rotation and scale, so the texture depends on whichever
         /// activation came before.
         /// </summary>
         public void ShieldActivate(float x, float y, Color color)
@@ -179,14 +179,14 @@ namespace Overdriven_Reloaded
                     iCurrentFrame1 = iCurrentFrame1 + 1;
                     fTimer1 = 0;
 
-                    // The frame counter passes 16 before wrapping, and the line counter passes
-                    // iLineNbr, so frame 16 and line 1 fall outside a one-row sheet before Reset.
+                    // The frame counter passes 16 before wrapping, so frame 16 falls outside the
+                    // sheet before the wrap; Reset happens once the last line has been shown.
                     if (iCurrentFrame1 > iFrameCount)
                     {
                         iLine = iLine + 1;
                         iCurrentFrame1 = 0;
                     }
-                    if (iLine > iLineNbr)
+                    if (iLine >= iLineNbr)
                     {
                         Reset();
                     }
@@ -212,7 +212,7 @@ namespace Overdriven_Reloaded
                 origin.X = (Textures[ChosenType].Width / iFrameCount) / 2;
                 origin.Y = (Textures[ChosenType].Height / iLineNbr) / 2;
 
-                sb.Draw(Textures[ChosenType], vectorPlace, new Rectangle?(GetSourceRect1()), cColor, 0, origin, 2f, SpriteEffects.None, 0);
+                sb.Draw(Textures[ChosenType], vectorPlace, new Rectangle?(GetSourceRect1()), cColor, MathHelper.ToRadians(fRotation), origin, 2f * fScale, SpriteEffects.None, 0);
             }
         }
 
@@ -233,7 +233,7 @@ namespace Overdriven_Reloaded
                 origin.X = (Textures[ChosenType].Width / iFrameCount) / 2;
                 origin.Y = (Textures[ChosenType].Height / iLineNbr) / 2;
 
-                sb.Draw(Textures[ChosenType], vectorPlace, new Rectangle?(GetSourceRect1()), cColor, 0, origin, 2.2f, SpriteEffects.None, 0);
+                sb.Draw(Textures[ChosenType], vectorPlace, new Rectangle?(GetSourceRect1()), cColor, MathHelper.ToRadians(fRotation), origin, 2.2f * fScale, SpriteEffects.None, 0);
             }
         }
     }
