@@ -70,8 +70,8 @@ namespace Overdriven_Reloaded
         }
 
         /// <summary>
-        /// The parameter X hides the field, so in top-down mode only the argument is shifted by 64
-        /// and the button's own X stays as it was. Only Y is set on the field.
+        /// The parameter X hides the field, so the field is reached through this. In top-down mode
+        /// the button's own X is the argument shifted by 64.
         /// </summary>
         public void Generate(float X, int GameWidth, GameManager gameManager)
         {
@@ -79,13 +79,13 @@ namespace Overdriven_Reloaded
             
             if (!SideScroll)
             {
-                X += 64;
+                this.X = X + 64;
                 Y = -512 + 76;
             }
             else
             {
-                X = GameWidth + 512;
-                // Here X is still the parameter, which was just set to GameWidth + 512.
+                this.X = GameWidth + 512;
+                // Here X is still the parameter, the given position.
                 Y = X + 84 - 280;
             }
         }
