@@ -694,14 +694,14 @@ namespace Overdriven_Reloaded
         }
 
         /// <summary>
-        /// Clears all three style flags, including IsStoryTelling, so the text is printed with the
-        /// plain style.
+        /// Clears the warning and title flags and sets IsStoryTelling, so the text is printed with
+        /// the storytelling style.
         /// </summary>
         public void StoryTelling(string Str)
         {
             CenterText.IsWarning = false;
             CenterText.IsTitle = false;
-            CenterText.IsStoryTelling = false;
+            CenterText.IsStoryTelling = true;
             CenterText.Print(GameState.GameWidth / 2, GameState.GameHeight / 2, Str, "");
         }
         /// <summary>
