@@ -809,7 +809,10 @@ namespace Overdriven_Reloaded
         {
             for (int i = 0; i < endBoss.bullets.Length; i++)
             {
-                RemoveEndBossBullets(i);
+                if (endBoss.bullets[i].IsActive)
+                {
+                    RemoveEndBossBullets(i);
+                }
             }
         }
 
@@ -845,7 +848,10 @@ namespace Overdriven_Reloaded
         {
             for (int i = 0; i < UserUtilities.MaxElementsLooper; i++)
             {
-                RemoveEnemyBulletBlueAndPinkAndYellow(i);
+                if (EnemyBullets[i].IsActive)
+                {
+                    RemoveEnemyBulletBlueAndPinkAndYellow(i);
+                }
             }
         }
 
