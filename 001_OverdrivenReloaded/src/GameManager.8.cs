@@ -280,7 +280,7 @@ namespace Overdriven_Reloaded {
 
                                     if (PowerUpSpawnCounter > fPowerUpSpawnDelay && EnemyTimer > 0)
                                     {
-                                        this.GeneratePowerUps(WorldBoss.Xpart1, WorldBoss.YPart1);
+                                        this.GeneratePowerUps(endBoss.weakBox.Center.X, endBoss.weakBox.Center.Y);
                                         this.ShineStars();
                                         this.ShineStars();
                                         this.ShineStars();
