@@ -179,6 +179,15 @@ public class GamePadManager
 
             // Rebuilt after the old IInputService registration is removed; without that removal
             // the new InputManager would be registering the service type a second time.
+            AllPads[1] = inputManager.GetGamePad(ExtendedPlayerIndex.One);
+            AllPads[2] = inputManager.GetGamePad(ExtendedPlayerIndex.Two);
+            AllPads[3] = inputManager.GetGamePad(ExtendedPlayerIndex.Three);
+            AllPads[4] = inputManager.GetGamePad(ExtendedPlayerIndex.Four);
+            AllPads[5] = inputManager.GetGamePad(ExtendedPlayerIndex.Five);
+            AllPads[6] = inputManager.GetGamePad(ExtendedPlayerIndex.Six);
+            AllPads[7] = inputManager.GetGamePad(ExtendedPlayerIndex.Seven);
+            AllPads[8] = inputManager.GetGamePad(ExtendedPlayerIndex.Eight);
+
             gamePad[1] = inputManager.GetGamePad(ExtendedPlayerIndex.One);
             gamePad[2] = inputManager.GetGamePad(ExtendedPlayerIndex.Two);
             gamePad[3] = inputManager.GetGamePad(ExtendedPlayerIndex.Three);
@@ -615,8 +624,10 @@ public class GamePadManager
 
                                 try
                                 {
-                                    // Runs every frame, so the handler gets subscribed again each
-                                    // time; a throw here is handled like a lost pad.
+                                    // Runs every frame; the handler is removed before it is added
+                                    // so it stays subscribed once. A throw here is handled like a
+                                    // lost pad.
+                                    gamePad[i].ButtonPressed -= this.gamePadButtonPressed;
                                     gamePad[i].ButtonPressed += this.gamePadButtonPressed;
                                 }
                                 catch (Exception e)
