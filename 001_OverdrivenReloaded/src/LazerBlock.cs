@@ -47,8 +47,8 @@ namespace Overdriven_Reloaded
         }
 
         /// <summary>
-        /// The X parameter shadows the field, so the adjustments to X here never reach this.X; only
-        /// Y, Type, texture and IsActive are stored.
+        /// The X parameter shadows the field; it is adjusted locally and then stored in this.X along
+        /// with Y, Type, texture and IsActive.
         /// </summary>
         public void Generate(float X, Texture2D texture1, int GameWidth, int type)
         {
@@ -62,11 +62,12 @@ namespace Overdriven_Reloaded
             }
             else
             {
-                X = GameWidth + 512;
-                // In side-scroll mode Y is taken from the adjusted local X, e.g. GameWidth 1600
-                // gives X = 2112 and Y = 2112 + 64 - 280 = 1896.
+                // In side-scroll mode Y is taken from the spawn X before it is replaced, e.g. a
+                // spawn X of 600 gives Y = 600 + 64 - 280 = 384.
                 this.Y = X + 64 - 280;
+                X = GameWidth + 512;
             }
+            this.X = X;
         }
 
         public void Reset()
