@@ -731,11 +731,11 @@ namespace Overdriven_Reloaded
                 }
                 else if (iType == 4)
                 {
-                    return new Rectangle((int)X - (int)366 / 4, (int)Y - (int)366 / 4, 366, 366);
+                    return new Rectangle((int)X - (int)366 / 2, (int)Y - (int)366 / 2, 366, 366);
                 }
                 else if (iType == 5)
                 {
-                    return new Rectangle((int)X - (int)240 / 4, (int)Y - (int)226 / 4, 240, 226);
+                    return new Rectangle((int)X - (int)240 / 2, (int)Y - (int)226 / 2, 240, 226);
                 }
                 else
                     return new Rectangle((int)X, (int)Y, 0, 0);
@@ -766,11 +766,11 @@ namespace Overdriven_Reloaded
                 }
                 else if (iType == 4)
                 {
-                    return new Rectangle((int)X - (int)366 / 4, (int)Y - (int)366 / 4, 366, 366);
+                    return new Rectangle((int)X - (int)366 / 2, (int)Y - (int)366 / 2, 366, 366);
                 }
                 else if (iType == 5)
                 {
-                    return new Rectangle((int)X - (int)240 / 4, (int)Y - (int)226 / 4, 240, 226);
+                    return new Rectangle((int)X - (int)240 / 2, (int)Y - (int)226 / 2, 240, 226);
                 }
                 else
                     return new Rectangle((int)X, (int)Y, 0, 0);
