@@ -168,6 +168,13 @@ namespace Steamworks
             }
         }
 
+        /// <summary>True while the call that Set holds has not handed on its result.</summary>
+        public bool IsActive()
+        {
+            lock (SteamClientStandIn.s_lock)
+                return m_hAPICall.m_SteamAPICall != 0;
+        }
+
         Action SteamClientStandIn.IPendingReceiver.Take(ulong call, object result)
         {
             m_hAPICall = new SteamAPICall_t();

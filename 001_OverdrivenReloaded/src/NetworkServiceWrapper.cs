@@ -290,9 +290,8 @@ namespace Overdriven_Reloaded
         static int postScore_Score;
         static int postScore_GameMode;
         /// <summary>
-        /// Runs on the worker thread. It blocks about 2 s to find the board and another 2 s for the
-        /// upload, pumping callbacks once after each wait. The upload only goes to the right board
-        /// if the find result arrived within that first wait.
+        /// Runs on the worker thread. It blocks in 2 s steps until the board is found, then another
+        /// 2 s for the upload, pumping callbacks after each wait.
         /// </summary>
         public static void postScore()
         {
@@ -364,6 +363,10 @@ namespace Overdriven_Reloaded
             m_findResult.Set(handle, OnLeaderboardFindResult);
 
             waitAndRunCallBacks();
+            while (m_findResult.IsActive())
+            {
+                waitAndRunCallBacks();
+            }
         }
 
         /// <summary>   Callback for called when [leaderboard find result].  </summary>
