@@ -4587,6 +4587,12 @@ namespace Overdriven_Reloaded
 
             XDirection = 1;
 
+            MovingInitY = 0;
+
+            MovingDestY = 128;
+
+            YDirection = 1;
+
             // The origin is the frame centre, so position, rotation and scale all refer to the
             // middle of the sprite. A 128 px frame gives origin (64, 64).
             origin.X = iFrameWidth / 2;
@@ -4788,6 +4794,9 @@ namespace Overdriven_Reloaded
 
             vectorPlace.X = X;
             vectorPlace.Y = Y;
+
+            origin.X = 64;
+            origin.Y = 64;
 
             fRotation = 0f;
 
@@ -5284,11 +5293,13 @@ namespace Overdriven_Reloaded
                         shadowRectsource.Y = 0;
                         shadowRectsource.Width = iFrameWidth / 2;
                         shadowRectsource.Height = iFrameHeight;
-                        // This writes the shared origin field and does not restore it. Later draws
-                        // of this entity use the half-frame pivot until SetType resets the origin.
+                        // This writes the shared origin field for the half-frame pivot and puts
+                        // the frame-centre pivot back after the draw.
                         origin.X = iFrameWidth / 4;
                         origin.Y = iFrameHeight / 2;
                         spriteBatch.Draw(texture, vectorPlaceShadow, shadowRectsource, shadowColor, MathHelper.ToRadians(rotationToDraw), origin, 2f, SpriteEffects.None, 0f);
+                        origin.X = iFrameWidth / 2;
+                        origin.Y = iFrameHeight / 2;
                     }
                     else
                     {
@@ -5301,6 +5312,8 @@ namespace Overdriven_Reloaded
                             origin.X = iFrameWidth / 2;
                             origin.Y = iFrameHeight / 4;
                             spriteBatch.Draw(texture, vectorPlaceShadow, shadowRectsource, shadowColor, MathHelper.ToRadians(rotationToDraw), origin, 2f, SpriteEffects.None, 0f);
+                            origin.X = iFrameWidth / 2;
+                            origin.Y = iFrameHeight / 2;
                         }
                     }
                 }
@@ -7111,13 +7124,13 @@ namespace Overdriven_Reloaded
                                                                                                 {
                                                                                                     // Above the floor line the scale grows to 0.5. It
                                                                                                     // only continues to 1 after MustLeaveTheFloor is
-                                                                                                    // set, and reaching exactly 1 ends floor state and
+                                                                                                    // set, and reaching 1 ends floor state and
                                                                                                     // immunity.
                                                                                                     if (MustLeaveTheFloor == true && IsOnFloor == true)
                                                                                                     {
                                                                                                         fScale = fScale + 0.005f;
 
-                                                                                                        if (fScale == 1f)
+                                                                                                        if (fScale >= 1f)
                                                                                                         {
                                                                                                             IsOnFloor = false;
 
@@ -7160,7 +7173,7 @@ namespace Overdriven_Reloaded
                                                                                                         {
                                                                                                             fScale = fScale + 0.005f;
 
-                                                                                                            if (fScale == 1f)
+                                                                                                            if (fScale >= 1f)
                                                                                                             {
                                                                                                                 IsOnFloor = false;
 
@@ -7204,7 +7217,7 @@ namespace Overdriven_Reloaded
                                                                                                             {
                                                                                                                 fScale = fScale + 0.005f;
 
-                                                                                                                if (fScale == 1f)
+                                                                                                                if (fScale >= 1f)
                                                                                                                 {
                                                                                                                     IsOnFloor = false;
 
@@ -7248,7 +7261,7 @@ namespace Overdriven_Reloaded
                                                                                                                 {
                                                                                                                     fScale = fScale + 0.005f;
 
-                                                                                                                    if (fScale == 1f)
+                                                                                                                    if (fScale >= 1f)
                                                                                                                     {
                                                                                                                         IsOnFloor = false;
 
@@ -7284,7 +7297,7 @@ namespace Overdriven_Reloaded
                                                                                                                 {
                                                                                                                     fScale = fScale + 0.005f;
 
-                                                                                                                    if (fScale == 1f)
+                                                                                                                    if (fScale >= 1f)
                                                                                                                     {
                                                                                                                         IsOnFloor = false;
 
