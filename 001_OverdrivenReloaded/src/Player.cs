@@ -665,10 +665,10 @@ namespace Overdriven_Reloaded
         // fire rate
         public int FireRate
         {
-            // The setter clamps to 0..iShipMaxFireRate. FireDelay then uses that value as an index
-            // into fFireRateDelay.
+            // The setter clamps to 0..iShipMaxFireRate, and no higher than the last index of
+            // fFireRateDelay. FireDelay then uses that value as an index into fFireRateDelay.
             get { return iWeaponFireRate; }
-            set { iWeaponFireRate = (int)MathHelper.Clamp(value, 0, iShipMaxFireRate); }
+            set { iWeaponFireRate = (int)MathHelper.Clamp(value, 0, Math.Min(iShipMaxFireRate, fFireRateDelay.Length - 1)); }
         }
         public float FireDelay
         {
