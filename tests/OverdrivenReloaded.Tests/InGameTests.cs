@@ -293,8 +293,34 @@ namespace OverdrivenReloaded.Tests
             FieldInfo text = typeof(MessageText).GetField("Str", BindingFlags.NonPublic | BindingFlags.Instance);
             h.Menu.YEndTexts = 1005;
             h.RunUntil(() => (string)text.GetValue(GM.CenterText) == Strings.EndGame_Txt1, 100);
+            Assert.True(GM.CenterText.IsStoryTelling, "the ending text is not in the story style");
             h.Menu.YEndTexts = -590;
             h.RunUntil(() => GameState.State == GameState.STATE_CREDITS_END_GAME, 100);
+        }
+
+        [Fact]
+        public void EnemiesLeaveTheFloorShootAtTheirTargetAndAreHitWhereTheyAreDrawn()
+        {
+            StartGame(1);
+            // A floor enemy as the level script spawns texture 17 rises when the script tells the
+            // floor to attack, and is off the floor once at full size.
+            int i = Array.FindIndex(GM.occludersAndEnemies, e => !e.IsActive);
+            GM.occludersAndEnemies[i].Generate(640, GM.EnemiesTextures[17], GM.gpeButton);
+            GM.ChoseEnemyType(i, 17);
+            GM.MakeAllEnemiesOnfloorToScaleUpAndAttack();
+            h.RunUntil(() => !GM.occludersAndEnemies[i].IsOnFloor, 400);
+
+            // An aimed green shot flies along the line to its target, whatever its slot fired
+            // before.
+            EnemyBullet shot = GM.EnemyBullets[0];
+            shot.FireNormalBlue(400, 100, 400, 160, false);
+            shot.FireGreen(400, 100, 800, 100, 1f, 5, false);
+            h.Frames(2);
+            Assert.True(shot.X > 400 && Math.Abs(shot.Y - 100) < 1, "the aimed shot left its line");
+
+            // The wide mini boss is hit on the box it is drawn in, centred on it.
+            GM.GenerateMiniBosses(4);
+            Assert.Equal(new Point((int)GM.miniboss.X, (int)GM.miniboss.Y), GM.miniboss.CollisionBox.Center);
         }
 
         [Fact]
@@ -324,6 +350,11 @@ namespace OverdrivenReloaded.Tests
             ShipElectricityAnimation sparks = P1.shipelectricityanimation;
             sparks.Activate(100, 100, Color.White);
             Assert.Equal(3, TicksUntilOff(() => sparks.Update(Tick(0.06)), () => sparks.IsActive));
+
+            // 16 frames of 25 ms in one row: one a tick, off when the count passes the row.
+            Explosion explosion = GM.Explosions[0];
+            explosion.Activate(100, 100);
+            Assert.Equal(17, TicksUntilOff(() => explosion.Update(Tick(0.025), 0), () => explosion.IsActive));
         }
 
         static GameTime Tick(double seconds)
