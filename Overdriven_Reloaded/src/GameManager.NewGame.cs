@@ -586,22 +586,22 @@ namespace Overdriven_Reloaded
 
             // Colours run 1 to 4 for players 1 to 4, and 0 means unassigned. Cycling forward moves
             // on from the current colour to the next free slot at or above it.
-            Z_Color = player[P].ChosenColorNbr;
+            nextColor = player[P].ChosenColorNbr;
 
 
 
-            if (Z_Color < 4)
+            if (nextColor < 4)
             {
-                Z_Color += 1;
+                nextColor += 1;
                 // If the next colour is 4 and already taken, the search starts again from 1 rather
                 // than running off the end.
-                if ((UsedPlayerColor[Z_Color]) && (Z_Color == 4))
+                if ((UsedPlayerColor[nextColor]) && (nextColor == 4))
                 {
-                    Z_Color = 1;
+                    nextColor = 1;
                 }
-                // When every slot from Z_Color to 4 is taken, the loop finds nothing and the
+                // When every slot from nextColor to 4 is taken, the loop finds nothing and the
                 // player keeps the current colour.
-                for (int i = Z_Color; i < 5; i++)
+                for (int i = nextColor; i < 5; i++)
                 {
                     if (!UsedPlayerColor[i])
                     {
@@ -616,8 +616,8 @@ namespace Overdriven_Reloaded
             }
             else
             {
-                Z_Color = 1;
-                for (int i = Z_Color; i < 5; i++)
+                nextColor = 1;
+                for (int i = nextColor; i < 5; i++)
                 {
                     if (!UsedPlayerColor[i])
                     {
@@ -671,7 +671,7 @@ namespace Overdriven_Reloaded
         }
         public void ChangePlayersColorsReverse(int P)
         {
-            int Zz_Color;
+            int previousColor;
             for (int i = 1; i < 5; i++)
             {
                 if (!player[i].IsActive || player[i].IsDead)
@@ -684,24 +684,24 @@ namespace Overdriven_Reloaded
             }
 
 
-            Zz_Color = player[P].ChosenColorNbr;
+            previousColor = player[P].ChosenColorNbr;
 
             // Stepping back from 1 lands on 0, which is not a player colour, so the choice wraps
             // to 4.
-            if (Zz_Color > 0)
+            if (previousColor > 0)
             {
-                Zz_Color -= 1;
-                if ((UsedPlayerColor[Zz_Color]) && (Zz_Color == 0))
+                previousColor -= 1;
+                if ((UsedPlayerColor[previousColor]) && (previousColor == 0))
                 {
-                    Zz_Color = 4;
+                    previousColor = 4;
                 }
-                if (Zz_Color == 0)
+                if (previousColor == 0)
                 {
-                    Zz_Color = 4;
+                    previousColor = 4;
                 }
                 // From the chosen colour the search still runs upward to 4. Starting at 4 means
                 // only slot 4 is tried.
-                for (int i = Zz_Color; i < 5; i++)
+                for (int i = previousColor; i < 5; i++)
                 {
                     if (!UsedPlayerColor[i])
                     {
@@ -714,8 +714,8 @@ namespace Overdriven_Reloaded
             }
             else
             {
-                Zz_Color = 4;
-                for (int i = Zz_Color; i < 5; i++)
+                previousColor = 4;
+                for (int i = previousColor; i < 5; i++)
                 {
                     if (!UsedPlayerColor[i])
                     {

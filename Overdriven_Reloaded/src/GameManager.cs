@@ -407,7 +407,7 @@ namespace Overdriven_Reloaded
 
         private int Explode;
         
-        private int Z_Color;
+        private int nextColor;
 
         private int countertostop;
         
