@@ -198,22 +198,10 @@ namespace Overdriven_Reloaded
                 }
             }
 
-            for (int i = 0; i < UserUtilities.MaxElementsLooper; i++)
-            {
-                if (EnemyBullets[i].IsActive)
-                {
-                    RemoveEnemyBulletBlueAndPinkAndYellow(i);
-                }
-            }
+            RemoveAllEnemyBulletPink();
             if (endBoss.IsActive)
             {
-                for (int i = 0; i < endBoss.bullets.Length; i++)
-                {
-                    if (endBoss.bullets[i].IsActive)
-                    {
-                        RemoveEndBossBullets(i);
-                    }
-                }
+                RemoveAllEndBossBullets();
             }
         }
 
