@@ -388,6 +388,9 @@ namespace Overdriven_Reloaded
                     IsFocusing = true;
                     iMaxLife = 66000;
                     break;
+                case BOSS_ORGANIC:
+                    iMaxLife = 66000;
+                    break;
                 case BOSS_INSECT:
                     iFrameCount = 8;   //8 tour de corps
                     // The insect sheet holds 8 frames in a 4 x 2 grid; the source rectangle math

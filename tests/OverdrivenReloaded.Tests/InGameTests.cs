@@ -268,6 +268,13 @@ namespace OverdrivenReloaded.Tests
             GM.ItemKeys[3].Y = P1.Y;
             h.Frames(1);
             Assert.False(GM.ItemKeys[3].IsActive, "the artifact was not picked up");
+            // The organic boss starts with its own life, whichever boss came before it.
+            GM.GenerateBoss(1);
+            GM.GenerateBoss(8);
+            int organicLife = Boss.Life;
+            GM.GenerateBoss(9);
+            GM.GenerateBoss(8);
+            Assert.Equal(organicLife, Boss.Life);
             KillTheBoss();
             DrawGame();
             SavesAndAchievements saved = new SavesAndAchievements();
