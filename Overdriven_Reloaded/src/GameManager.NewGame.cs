@@ -412,7 +412,7 @@ namespace Overdriven_Reloaded
                 }
                 else
                 {
-                    if (DialogsOff)
+                    if (DialogsOff && gameMode.current != GameMode.BOSS_RUSH)
                     {
                         EnemyTimer = 0;
                     }

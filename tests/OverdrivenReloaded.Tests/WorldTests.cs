@@ -83,6 +83,7 @@ namespace OverdrivenReloaded.Tests
             bool endOfTheUniverse = saves.Achievements[OverdrivenSuccess.END_OF_THE_UNIVERSE];
             bool stage2 = saves.StageIsUnlocked[2];
             bool map2 = saves.PuzzleMap[2];
+            bool dialogsOff = gm.DialogsOff;
             try
             {
                 saves.Achievements[OverdrivenSuccess.END_OF_THE_UNIVERSE] = false;
@@ -147,9 +148,15 @@ namespace OverdrivenReloaded.Tests
                 Assert.Equal(1, gm.CurrentWorld);
                 h.RunUntil(() => gm.WorldBoss.IsActive, 5);
                 Assert.Empty(h.Errors(4));
+                // A restart after a game over in world 4, with dialogs off, starts at that boss too.
+                gm.CurrentWorld = 4;
+                gm.DialogsOff = true;
+                gm.StartNewGame(GameMode.BOSS_RUSH);
+                Assert.Equal(30976 + 2304, gm.EnemyTimer);
             }
             finally
             {
+                gm.DialogsOff = dialogsOff;
                 saves.Achievements[OverdrivenSuccess.END_OF_THE_UNIVERSE] = endOfTheUniverse;
                 saves.StageIsUnlocked[2] = stage2;
                 saves.PuzzleMap[2] = map2;
