@@ -97,6 +97,7 @@ namespace Overdriven_Reloaded
 
         public void Update(int GameWidth, int GameHeight)
         {
+            float previousMovingInitX = MovingInitX;
             // Type 2 ping-pongs MovingInitX between 0 and MovingDestX one unit per frame; the
             // bounce relies on exact float equality, so the step and bounds must stay whole
             // numbers.
@@ -137,12 +138,12 @@ namespace Overdriven_Reloaded
 
             if (this.IsActive == true)
             {
-                // MovingInitX is a per-frame offset, not a position, so the wall drifts sideways
-                // faster the further MovingInitX is from 0.
+                // MovingInitX is a sweep offset: the wall moves by its change each frame, so it
+                // sweeps 128 px to one side and back.
                 this.Y += Speed;
                 if (!SideScroll)
                 {
-                    this.X += MovingInitX;
+                    this.X += MovingInitX - previousMovingInitX;
                 }
                 else
                 {
