@@ -375,7 +375,7 @@ namespace Overdriven_Reloaded
             bChangeDirection = true;
 
             // mover spreads the pellets of one wave: a larger mover aims higher and further to the
-            // side. With mover 10, the aim is 11 px sideways and 6 px above the player.
+            // side. With mover 20, the aim is 21 px sideways and 4 px above the player.
             DestY = player.Y + 16 - (1 * mover);
 
             // Sides other than 0 and 1 leave DestX from the previous shot.
